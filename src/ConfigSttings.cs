@@ -16,8 +16,8 @@ namespace Quickey
 		}
 
 		/// <summary>
-		/// Each access appends its key and returns this same instance, so keys accumulate across
-		/// chains.
+		/// Each access appends its key and returns this same instance; reading Value ends the
+		/// chain.
 		/// </summary>
 		public ConfigSttings this[object key]
 		{
@@ -32,8 +32,15 @@ namespace Quickey
 		{
 			get
 			{
-				// Returns ToString(), which reads neither the collected keys nor the document.
-				return ToString();
+				// The first key names the root element, each next key a child of the one before;
+				// a missing step gives null. The keys are cleared for the next chain.
+				XmlNode node = xmlDoc;
+				foreach (object key in keys)
+				{
+					node = node == null ? null : node[key.ToString()];
+				}
+				keys.Clear();
+				return node == null ? null : node.InnerText;
 			}
 		}
 
