@@ -594,10 +594,6 @@ namespace Quickey
             {
                 //--写列到Table中--
                 if (!m_dtShortcutKey.Columns.Contains("ImagePic")) m_dtShortcutKey.Columns.Add("ImagePic", typeof(System.Drawing.Image));
-                // Mono's grid maps its columns' DataPropertyName to the table's columns only when
-                // its own DataSource is set, so it is bound again now that ImagePic is there.
-                dgvShortcutKey.DataSource = null;
-                dgvShortcutKey.DataSource = bsShortcutKey;
 
                 Bitmap bitImgDele = Quickey.Properties.Resources.Delete;//删除文件图标
                 Bitmap bitImgFolder = Quickey.Properties.Resources.folder;//文件夹的图标

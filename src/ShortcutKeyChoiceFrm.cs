@@ -235,7 +235,6 @@ namespace Quickey
             this.dgvList.CellDoubleClick += delegate { choose(); };
             this.lnkEntry.Dock = DockStyle.Bottom;
             this.lnkEntry.Height = 22;
-            this.lnkEntry.TextAlign = ContentAlignment.MiddleRight;
             this.lnkEntry.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lnkEntry_LinkClicked);
             this.ClientSize = new Size(420, 200);
             this.Controls.Add(this.dgvList);

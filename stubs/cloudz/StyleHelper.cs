@@ -1,4 +1,6 @@
 // Replaces the maker's framework library (cloudz); written from the calls that the program makes.
+using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
@@ -10,16 +12,42 @@ namespace cloudz
         public static readonly StyleHelper Instance = new StyleHelper();
 
         /// <summary>
-        /// Gives a grid the program's look: striped rows and a plain header. Its check box
-        /// columns with a TrueValue show and store that value and their FalseValue.
+        /// Gives a grid the program's look (striped rows, a plain header) and makes its bound
+        /// columns show what they show on Windows, where Mono's grid falls short (below).
         /// </summary>
         public void SetStyle(DataGridView grid)
         {
             grid.EnableHeadersVisualStyles = false;
             grid.BorderStyle = BorderStyle.None;
             grid.AlternatingRowsDefaultCellStyle.BackColor = Color.AliceBlue;
-            // Mono's check box cell reads and writes only bools, so these columns are toggled and
-            // drawn here instead of by the cell.
+
+            // Mono's grid maps its columns to the source's properties only when its own
+            // DataSource is set: it is set again when its BindingSource changes source or columns.
+            BindingSource source = grid.DataSource as BindingSource;
+            if (source != null)
+            {
+                MethodInvoker rebind = delegate
+                {
+                    grid.DataSource = null;
+                    grid.DataSource = source;
+                };
+                source.DataSourceChanged += delegate { rebind(); };
+                source.ListChanged += delegate(object sender, ListChangedEventArgs e)
+                {
+                    if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted) rebind();
+                };
+            }
+
+            // Mono's image cell can't show DBNull: an empty image cell shows nothing.
+            grid.CellFormatting += delegate(object sender, DataGridViewCellFormattingEventArgs e)
+            {
+                if (e.Value != DBNull.Value || !(grid.Columns[e.ColumnIndex] is DataGridViewImageColumn)) return;
+                e.Value = null;
+                e.FormattingApplied = true;
+            };
+
+            // Mono's check box cell reads and writes only bools, whatever TrueValue and FalseValue
+            // say: the check box columns that have them are toggled and drawn here.
             foreach (DataGridViewColumn column in grid.Columns)
             {
                 if (column is DataGridViewCheckBoxColumn && ((DataGridViewCheckBoxColumn)column).TrueValue != null) column.ReadOnly = true;

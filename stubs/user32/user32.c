@@ -5,7 +5,8 @@
  *
  * RegisterHotKey grabs the key combination on the root window; a press reaches the registering
  * window as WM_HOTKEY through the ClientMessage (_SWF_PostMessageAtom) that Mono's Windows Forms
- * turns into a posted message. PostMessage delivers the same way. The other functions keep the
+ * turns into a posted message; a window's hotkeys go when the window is destroyed, as on Windows.
+ * PostMessage delivers the same way. The other functions keep the
  * state that the program reads back. Each call writes one line to stderr saying what the desktop
  * was asked to do. All X calls run on this library's own display connection, in its own thread.
  */
@@ -38,16 +39,18 @@ static pthread_once_t once = PTHREAD_ONCE_INIT;
 static struct hotkey hotkeys[MAX_HOTKEYS];
 static int nhotkeys;
 static void *foreground;
-static int grab_failed;
+static int x_failed;
 static XErrorHandler previous;
 
 /* A hotkey works whatever the state of CapsLock (Lock) and NumLock (Mod2). */
 static const unsigned int locks[] = { 0, LockMask, Mod2Mask, LockMask | Mod2Mask };
 
+/* Errors on this library's connection (a grab held elsewhere, a window that is gone) fail the
+ * call; errors on other connections go to the handler that was there before. */
 static int on_error(Display *d, XErrorEvent *e)
 {
     if (d != dpy) return previous ? previous(d, e) : 0;
-    grab_failed = 1;
+    x_failed = 1;
     return 0;
 }
 
@@ -86,6 +89,21 @@ static void ungrab(KeyCode code, unsigned int mask)
     XSync(dpy, False);
 }
 
+static void on_key(XKeyEvent *key);
+static int unregister(Window window, long id);
+
+/* Handles the events that have come, so that the hotkeys of destroyed windows are gone. */
+static void drain(void)
+{
+    XSync(dpy, False);
+    while (XPending(dpy)) {
+        XEvent ev;
+        XNextEvent(dpy, &ev);
+        if (ev.type == KeyPress) on_key(&ev.xkey);
+        if (ev.type == DestroyNotify) unregister(ev.xdestroywindow.window, -1);
+    }
+}
+
 /* A combination already held, by this library or by another client, is refused. */
 static int do_register(struct request *r)
 {
@@ -93,15 +111,15 @@ static int do_register(struct request *r)
     KeyCode code = sym == NoSymbol ? 0 : XKeysymToKeycode(dpy, sym);
     unsigned int mask = x_mask(r->b);
     if (!code || nhotkeys == MAX_HOTKEYS) return 0;
+    drain();
     for (int i = 0; i < nhotkeys; i++)
         if (hotkeys[i].code == code && hotkeys[i].mask == mask) return 0;
-    grab_failed = 0;
-    previous = XSetErrorHandler(on_error);
+    x_failed = 0;
     for (int i = 0; i < 4; i++)
         XGrabKey(dpy, code, mask | locks[i], DefaultRootWindow(dpy), False, GrabModeAsync, GrabModeAsync);
+    XSelectInput(dpy, r->window, StructureNotifyMask);
     XSync(dpy, False);
-    XSetErrorHandler(previous);
-    if (grab_failed) {
+    if (x_failed) {
         ungrab(code, mask);
         return 0;
     }
@@ -109,11 +127,12 @@ static int do_register(struct request *r)
     return 1;
 }
 
-static int do_unregister(struct request *r)
+/* id -1 releases all of the window's hotkeys. */
+static int unregister(Window window, long id)
 {
     int found = 0;
     for (int i = nhotkeys - 1; i >= 0; i--) {
-        if (hotkeys[i].window != r->window || hotkeys[i].id != r->a) continue;
+        if (hotkeys[i].window != window || (id != -1 && hotkeys[i].id != id)) continue;
         ungrab(hotkeys[i].code, hotkeys[i].mask);
         hotkeys[i] = hotkeys[--nhotkeys];
         found = 1;
@@ -125,7 +144,7 @@ static int serve(struct request *r)
 {
     switch (r->op) {
     case OP_REGISTER: return do_register(r);
-    case OP_UNREGISTER: return do_unregister(r);
+    case OP_UNREGISTER: return unregister(r->window, r->a);
     case OP_WARP:
         XWarpPointer(dpy, None, DefaultRootWindow(dpy), 0, 0, 0, 0, (int)r->a, (int)r->b);
         XFlush(dpy);
@@ -151,11 +170,7 @@ static void *run(void *unused)
     struct pollfd fds[2] = { { ConnectionNumber(dpy), POLLIN, 0 }, { wake[0], POLLIN, 0 } };
     (void)unused;
     for (;;) {
-        while (XPending(dpy)) {
-            XEvent ev;
-            XNextEvent(dpy, &ev);
-            if (ev.type == KeyPress) on_key(&ev.xkey);
-        }
+        drain();
         poll(fds, 2, -1);
         struct request *r;
         if ((fds[1].revents & POLLIN) && read(wake[0], &r, sizeof r) == sizeof r) {
@@ -179,6 +194,7 @@ static void start(void)
         return;
     }
     post_atom = XInternAtom(dpy, "_SWF_PostMessageAtom", False);
+    previous = XSetErrorHandler(on_error);
     if (pipe(wake) != 0 || pthread_create(&thread, NULL, run, NULL) != 0) {
         dpy = NULL;
         return;

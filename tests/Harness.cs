@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using cloudz;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Quickey.Tests
+{
+    /// <summary>
+    /// Starts the program's forms on copies of the data files, reaches their controls, and
+    /// answers their dialogs.
+    /// </summary>
+    static class Harness
+    {
+        public static readonly string Root = findRoot();
+        public const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static string findRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return dir;
+        }
+
+        /// <summary>A new folder for one test's files.</summary>
+        public static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "quickey-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Points the program at fresh copies of the default data files.</summary>
+        public static string NewDataFiles()
+        {
+            string dir = TempDir();
+            QCommon.m_pathRemind = Path.Combine(dir, "Remind.xml");
+            CommonFun.m_pathMyStock = Path.Combine(dir, "MyStock.xml");
+            File.Copy(Path.Combine(Root, "src", "data", "Remind.xml"), QCommon.m_pathRemind);
+            File.Copy(Path.Combine(Root, "src", "data", "MyStock.xml"), CommonFun.m_pathMyStock);
+            return QCommon.m_pathRemind;
+        }
+
+        /// <summary>Starts the main window as Program does, on the current data file.</summary>
+        public static Form1 Start()
+        {
+            Form1 form = new Form1();
+            form.Show();
+            Pump(200);
+            return form;
+        }
+
+        public static Form1 StartNew()
+        {
+            NewDataFiles();
+            return Start();
+        }
+
+        /// <summary>Runs a test on a main window started on new data files, then closes it.</summary>
+        public static void WithMain(Action<Form1, Dialogs> test)
+        {
+            using (Dialogs dialogs = new Dialogs())
+            {
+                Form1 form = StartNew();
+                try
+                {
+                    test(form, dialogs);
+                }
+                finally
+                {
+                    form.Dispose();
+                    Pump(50);
+                }
+            }
+        }
+
+        public static object Get(object o, string member)
+        {
+            return o.GetType().GetField(member, Any).GetValue(o);
+        }
+
+        public static void Set(object o, string member, object value)
+        {
+            o.GetType().GetField(member, Any).SetValue(o, value);
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            try
+            {
+                return o.GetType().GetMethod(method, Any).Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static void Click(object form, string button)
+        {
+            ((ToolStripItem)Get(form, button)).PerformClick();
+        }
+
+        /// <summary>Sends a message to the form's WndProc, as the desktop does.</summary>
+        public static void Send(Form form, int msg, int wParam, IntPtr lParam = default(IntPtr))
+        {
+            Message m = Message.Create(form.Handle, msg, (IntPtr)wParam, lParam);
+            object[] args = { m };
+            Call(form, "WndProc", args);
+        }
+
+        public static void Pump(int ms)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static bool PumpUntil(Func<bool> done, int ms = 8000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (watch.ElapsedMilliseconds > ms) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        public static T Find<T>() where T : Form
+        {
+            return Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault(f => f.Visible);
+        }
+
+        /// <summary>
+        /// Runs act on the first form of type T that is shown (on whichever thread shows it),
+        /// while the test goes on or waits in a dialog.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            WhenShown(form => form is T, form => act((T)form));
+        }
+
+        public static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && match(f));
+                if (form == null) return;
+                timer.Dispose();
+                form.Invoke((MethodInvoker)delegate { act(form); });
+            };
+            timer.Start();
+        }
+
+        public static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandchild in Controls(child)) yield return grandchild;
+            }
+        }
+
+        public static DataRow[] Rows(string table)
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXml(QCommon.m_pathRemind);
+            return ds.Tables[table].Rows.Cast<DataRow>().ToArray();
+        }
+
+        /// <summary>Adds a user row to the main window and saves it, as 添加 and 保存 do.</summary>
+        public static DataRowView AddRow(Form1 form, string key2, string doText, string isUse = "1")
+        {
+            Click(form, "btnNew");
+            DataRowView row = (DataRowView)((BindingSource)Get(form, "bsShortcutKey")).Current;
+            row["KeyName2"] = key2;
+            row["Do"] = doText;
+            row["IsUse"] = isUse;
+            row.EndEdit();
+            Click(form, "btnSave");
+            return row;
+        }
+
+        /// <summary>A script that writes its name into a file each time it runs.</summary>
+        public static string Script(string dir, string name)
+        {
+            return Executable(Path.Combine(dir, name), "echo " + name + " >> " + Path.Combine(dir, "ran.txt"));
+        }
+
+        public static string Executable(string path, string command)
+        {
+            File.WriteAllText(path, "#!/bin/sh\n" + command + "\n");
+            Process.Start("chmod", "+x " + path).WaitForExit();
+            return path;
+        }
+
+        public static string Ran(string dir)
+        {
+            string path = Path.Combine(dir, "ran.txt");
+            PumpUntil(() => File.Exists(path), 3000);
+            return File.Exists(path) ? File.ReadAllText(path) : "";
+        }
+    }
+
+    /// <summary>
+    /// Closes every message box of CommonFun as it opens, keeping its text; a question is given
+    /// Answer.
+    /// </summary>
+    class Dialogs : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        public DialogResult Answer = DialogResult.No;
+        private readonly List<Form> m_seen = new List<Form>();
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 30 };
+
+        public Dialogs()
+        {
+            m_timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name != "MessageForm" || !form.Visible || m_seen.Contains(form)) continue;
+                    m_seen.Add(form);
+                    lock (Texts) Texts.Add(form.Controls.OfType<Label>().First().Text);
+                    form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = Answer; });
+                }
+            };
+            m_timer.Start();
+        }
+
+        public string All
+        {
+            get { lock (Texts) return string.Join("\n", Texts); }
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The services stand-in on the tests' port (App.config), on copies of its data files.
+    /// </summary>
+    class Services : IDisposable
+    {
+        public readonly string Stocks;
+        private readonly Process m_process;
+        private readonly List<string> m_log = new List<string>();
+
+        public Services()
+        {
+            string dir = Harness.TempDir();
+            string weather = Path.Combine(dir, "weather.txt");
+            Stocks = Path.Combine(dir, "stocks.txt");
+            File.Copy(Path.Combine(Harness.Root, "stubs", "services", "weather.txt"), weather);
+            File.Copy(Path.Combine(Harness.Root, "stubs", "services", "stocks.txt"), Stocks);
+            ProcessStartInfo info = new ProcessStartInfo("python3", "-u " + Path.Combine(Harness.Root, "stubs", "services", "services.py") + " 18701 " + weather + " " + Stocks)
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true
+            };
+            m_process = Process.Start(info);
+            m_process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (m_log) m_log.Add(e.Data); };
+            m_process.BeginErrorReadLine();
+            Harness.PumpUntil(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", 18701).Close(); return true; } catch { return false; } }, 5000);
+        }
+
+        /// <summary>How many requests for that path the service has answered.</summary>
+        public int Requests(string path)
+        {
+            lock (m_log) return m_log.Count(line => line.Contains("GET " + path));
+        }
+
+        public void Dispose()
+        {
+            m_process.Kill();
+            m_process.WaitForExit();
+        }
+    }
+}

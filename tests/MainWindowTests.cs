@@ -1,0 +1,209 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using cloudz;
+using Xunit;
+
+namespace Quickey.Tests
+{
+    /// <summary>The main window's own jobs.</summary>
+    public class MainWindowTests
+    {
+        static string tip(Form form)
+        {
+            // The newest tip is brought to the front, which is the first place.
+            Label label = form.Controls.OfType<Label>().FirstOrDefault(l => l.Name == "lblTimerTip");
+            return label == null ? "" : label.Text;
+        }
+
+        static DataRowView select(Form1 form, Func<DataRowView, bool> which)
+        {
+            BindingSource bs = (BindingSource)Harness.Get(form, "bsShortcutKey");
+            bs.Position = bs.Cast<DataRowView>().ToList().FindIndex(r => which(r));
+            return (DataRowView)bs.Current;
+        }
+
+        [Fact]
+        public void FirstStartAddsTheBuiltInRowsOnceAndListsThemWithIcons()
+        {
+            Harness.WithMain((first, dialogs) =>
+            {
+                Assert.Equal(new[] { "ALT+G", "ALT+T" }, Harness.Rows("ShortcutKey").Select(r => r["KeyName1"] + "+" + r["KeyName2"]).OrderBy(k => k));
+                first.Dispose();
+                using (Form1 form = Harness.Start())
+                {
+                    Assert.Equal(2, Harness.Rows("ShortcutKey").Length);
+                    DataGridView grid = (DataGridView)Harness.Get(form, "dgvShortcutKey");
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.All(grid.Rows.Cast<DataGridViewRow>(), row => Assert.IsAssignableFrom<Image>(row.Cells["gridImagePic"].Value));
+                }
+            });
+        }
+
+        [Fact]
+        public void SaveRefusesARowWithoutContentAndWritesAValidOne()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                string before = File.ReadAllText(QCommon.m_pathRemind);
+                DataRowView row = Harness.AddRow(form, "B", "");
+                Assert.Contains("执行内容都不能为空", dialogs.All);
+                Assert.Equal(before, File.ReadAllText(QCommon.m_pathRemind));
+
+                row["Do"] = "hello";
+                row.EndEdit();
+                Harness.Click(form, "btnSave");
+                DataRow saved = Harness.Rows("ShortcutKey").Single(r => r["Do"].ToString() == "hello");
+                Assert.Equal(RegisterKey.GetKeyId("ALT", "B").ToString(), saved["KeyId"]);
+                Assert.Equal("保存成功！", tip(form));
+            });
+        }
+
+        [Fact]
+        public void DeleteKeepsBuiltInRowsDiscardsUnsavedOnesAndCancelRejectsEdits()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                Harness.AddRow(form, "B", "saved text");
+                select(form, r => r["KeyType"].ToString() == "S");
+                Harness.Click(form, "btnDel");
+                Assert.Equal("系统自带快捷键无法删除", tip(form));
+
+                Harness.Click(form, "btnNew");
+                Harness.Click(form, "btnDel");
+                Assert.Equal(3, ((BindingSource)Harness.Get(form, "bsShortcutKey")).Count);
+
+                DataRowView row = select(form, r => r["Do"].ToString() == "saved text");
+                row["Do"] = "edited";
+                row.EndEdit();
+                Harness.Click(form, "btnCacel");
+                Assert.Contains(((DataTable)Harness.Get(form, "m_dtShortcutKey")).Rows.Cast<DataRow>(), r => r["Do"].ToString() == "saved text");
+            });
+        }
+
+        [Fact]
+        public void DroppingAFileOrAFolderAddsARow()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                string dir = Harness.TempDir();
+                string file = Harness.Script(dir, "dropped.sh");
+                foreach (string path in new[] { file, dir, Path.Combine(dir, "missing") })
+                {
+                    DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link);
+                    Harness.Call(form, "dgvShortcutKey_DragDrop", Harness.Get(form, "dgvShortcutKey"), e);
+                }
+                DataTable table = (DataTable)Harness.Get(form, "m_dtShortcutKey");
+                Assert.Equal(new[] { file, dir }, table.Rows.Cast<DataRow>().Where(r => r["KeyType"].ToString() == "U").Select(r => r["Do"].ToString()));
+            });
+        }
+
+        [Fact]
+        public void DoubleClickingThePictureCellPicksAnIconFile()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                string icon = Path.Combine(Harness.TempDir(), "mine.ico");
+                File.Copy(Path.Combine(Harness.Root, "src", "Resources", "blank.ico"), icon);
+                DataRowView row = select(form, r => r["KeyName2"].ToString() == "T");
+                // Mono's open file dialog: its file name box is the combo box without text.
+                Harness.WhenShown(dialog => dialog.GetType().Name == "DialogForm", dialog =>
+                {
+                    Harness.Controls(dialog).OfType<ComboBox>().First(c => c.Text == "").Text = icon;
+                    Harness.Controls(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                });
+                int column = ((DataGridViewColumn)Harness.Get(form, "gridImagePic")).Index;
+                Harness.Call(form, "dgvShortcutKey_CellContentDoubleClick", null, new DataGridViewCellEventArgs(column, 0));
+                Assert.Equal(icon, row["Image"]);
+                Assert.IsAssignableFrom<Image>(row["ImagePic"]);
+            });
+        }
+
+        [Fact]
+        public void TheMenuRunsTheRowAndAsksTheFileManagerToShowIt()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                string dir = Harness.TempDir();
+                string script = Harness.Script(dir, "menu.sh");
+                Harness.Executable(Path.Combine(dir, "explorer.exe"), "echo \"$1\" > " + Path.Combine(dir, "shown.txt"));
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+                try
+                {
+                    string windowsPath = script.Replace('/', '\\');
+                    Harness.AddRow(form, "B", windowsPath);
+                    select(form, r => r["Do"].ToString() == windowsPath);
+                    Harness.Call(form, "执行动作ToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Equal("menu.sh\n", Harness.Ran(dir));
+                    Harness.Call(form, "打开目录ToolStripMenuItem_Click", null, EventArgs.Empty);
+                    string shown = Path.Combine(dir, "shown.txt");
+                    Harness.PumpUntil(() => File.Exists(shown) && File.ReadAllText(shown) != "");
+                    // Mono's argument parsing drops the backslashes of a Windows path.
+                    Assert.Equal("/select," + windowsPath.Replace("\\", "") + "\n", File.ReadAllText(shown));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            });
+        }
+
+        [Fact]
+        public void HidingAndClosingAskFirstWhenThereAreUnsavedChanges()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                Harness.Click(form, "btnClose");
+                Assert.False(form.Visible);
+                Assert.Empty(dialogs.Texts);
+
+                form.Show();
+                Harness.Click(form, "btnNew");
+                Harness.Click(form, "btnClose");
+                Assert.Equal("数据已经改变,是否继续?", dialogs.All);
+                form.Close();
+                Assert.False(form.IsDisposed);
+
+                dialogs.Answer = DialogResult.Yes;
+                form.Close();
+                Assert.True(form.IsDisposed);
+            });
+        }
+
+        [Fact]
+        public void StartHiddenIsSavedAndHidesTheNextStart()
+        {
+            Harness.WithMain((first, dialogs) =>
+            {
+                ((CheckBox)Harness.Get(first, "chkStartMin")).Checked = true;
+                Assert.Equal("1", Harness.Rows("CommonInfo")[0]["StartMin"]);
+                first.Dispose();
+                using (Form1 form = Harness.Start())
+                {
+                    Assert.True(Harness.PumpUntil(() => !form.Visible, 2000));
+                }
+            });
+        }
+
+        [Fact]
+        public void AboutShowsTheNameAndTheVersion()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                string shown = null;
+                Harness.WhenShown<frmAbout>(about =>
+                {
+                    shown = string.Join(" ", about.Controls.OfType<Label>().Select(l => l.Text));
+                    about.Close();
+                });
+                Harness.Click(form, "btnLanmevia");
+                Assert.Contains("快捷手势", shown);
+                Assert.Contains("1.1", shown);
+            });
+        }
+    }
+}
