@@ -669,8 +669,8 @@ namespace Quickey
                 else if (DateTime.Now.Subtract(m_lastClick).TotalMilliseconds <= m_twoClickInterval && m_countMouseRight == 2)
                 {
                     // At a screen corner, the corner's own action wins over the MRD (mouse right
-                    // double) action.
-                    if (triggerCorner(true)) return;
+                    // double) action; the count restarts so that the held button runs neither again.
+                    if (triggerCorner(true)) { m_countMouseRight = 0; return; }
                     DataSet ds = new DataSet();
                     ds.Merge(CommonFun.Instance.readXml(CommonFun.PathDB));
                     // Reads from disk rather than m_dsRemind, so trigger settings saved by

@@ -208,6 +208,22 @@ namespace Quickey.Tests
             return path;
         }
 
+        /// <summary>Runs xdotool (a user's mouse on the display) while the program goes on.</summary>
+        public static void Xdotool(string commands)
+        {
+            Process xdotool = Process.Start("xdotool", commands);
+            PumpUntil(() => xdotool.HasExited);
+        }
+
+        /// <summary>Changes the data file as another settings window would, without a reload.</summary>
+        public static void EditFile(string table, string key, string value, params string[] columnsAndValues)
+        {
+            DataSet ds = CommonFun.Instance.readXml(QCommon.m_pathRemind);
+            DataRow row = ds.Tables[table].Rows.Cast<DataRow>().Single(r => r[key].ToString() == value);
+            for (int i = 0; i < columnsAndValues.Length; i += 2) row[columnsAndValues[i]] = columnsAndValues[i + 1];
+            CommonFun.Instance.writeXMLDs(ds, QCommon.m_pathRemind);
+        }
+
         public static string Ran(string dir)
         {
             string path = Path.Combine(dir, "ran.txt");
