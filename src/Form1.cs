@@ -278,7 +278,7 @@ namespace Quickey
         private void showWeatherDetail2()
         {
             // m_isWeaherOpen stops a second detail window from opening while one is showing. It is
-            // set only around ShowDialog.
+            // set only around ShowDialog, and cleared when the dialog fails.
             if (m_isWeaherOpen)
             {
                 return;
@@ -295,6 +295,7 @@ namespace Quickey
             }
             catch
             {
+                m_isWeaherOpen = false;
                 CommonFun.Instance.showMessage("网络无法访问或者天气服务出现问题", 3);
                 frm.Close();
                 frm.Dispose();

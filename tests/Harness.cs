@@ -76,6 +76,16 @@ namespace Quickey.Tests
                 }
                 finally
                 {
+                    // The desktop frees a destroyed window's hotkeys when it hears of it; the
+                    // next test's window must not find them held.
+                    if (!form.IsDisposed)
+                    {
+                        foreach (DataRow row in ((DataTable)Get(form, "m_dtShortcutKey")).Rows)
+                        {
+                            if (row.RowState != DataRowState.Deleted && row["KeyId"] != DBNull.Value) HotKey.UnregisterHotKey(form.Handle, Convert.ToInt32(row["KeyId"]));
+                        }
+                        HotKey.UnregisterHotKey(form.Handle, RegisterKey.PauseKeyId);
+                    }
                     form.Dispose();
                     Pump(50);
                 }
@@ -148,12 +158,12 @@ namespace Quickey.Tests
         /// Runs act on the first form of type T that is shown (on whichever thread shows it),
         /// while the test goes on or waits in a dialog.
         /// </summary>
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        public static IDisposable WhenShown<T>(Action<T> act) where T : Form
         {
-            WhenShown(form => form is T, form => act((T)form));
+            return WhenShown(form => form is T, form => act((T)form));
         }
 
-        public static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        public static IDisposable WhenShown(Func<Form, bool> match, Action<Form> act)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
@@ -164,6 +174,27 @@ namespace Quickey.Tests
                 form.Invoke((MethodInvoker)delegate { act(form); });
             };
             timer.Start();
+            return timer;
+        }
+
+        /// <summary>Waits for a form of type T that another thread shows.</summary>
+        public static T WaitFor<T>() where T : Form
+        {
+            T form = null;
+            PumpUntil(() => (form = Find<T>()) != null);
+            Assert.NotNull(form);
+            return form;
+        }
+
+        /// <summary>Does something on the thread of a form that another thread shows.</summary>
+        public static void On(Form form, Action act)
+        {
+            form.Invoke((MethodInvoker)delegate { act(); });
+        }
+
+        public static string[] Lines(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", ((DataRowView)r.DataBoundItem).Row.ItemArray)).ToArray();
         }
 
         public static IEnumerable<Control> Controls(Control parent)

@@ -77,10 +77,7 @@ namespace cloudz
 
         public void showMessageLocalAutoClose(string text, string title, int seconds)
         {
-            using (MessageForm frm = new MessageForm(text, title, seconds, false))
-            {
-                frm.ShowDialog();
-            }
+            show(new MessageForm(text, title, seconds, false));
         }
 
         /// <summary>
@@ -88,9 +85,17 @@ namespace cloudz
         /// </summary>
         public bool showMessageQuestionLocalAutoClose(string text, string title, int seconds)
         {
-            using (MessageForm frm = new MessageForm(text, title, seconds, true))
+            return show(new MessageForm(text, title, seconds, true)) == DialogResult.Yes;
+        }
+
+        private DialogResult show(MessageForm frm)
+        {
+            // Under Mono, a dialog that failed on this thread (an error in its Load) leaves a
+            // message that would end the next dialog at once; it is handled first.
+            Application.DoEvents();
+            using (frm)
             {
-                return frm.ShowDialog() == DialogResult.Yes;
+                return frm.ShowDialog();
             }
         }
 
