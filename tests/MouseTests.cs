@@ -16,6 +16,16 @@ namespace Quickey.Tests
             return ((DataSet)Harness.Get(form, "m_dsRemind")).Tables["TriggerCorner"].Rows.Cast<DataRow>().Single(r => r["TriggerCornerType"].ToString() == type);
         }
 
+        /// <summary>Sets the loaded LT corner to press ALT+key2.</summary>
+        static DataRow leftTopPresses(Form1 form, string key2)
+        {
+            DataRow lt = corner(form, "LT");
+            lt["FunType"] = "QUIC_KEY";
+            lt["KeyName1"] = "ALT";
+            lt["KeyName2"] = key2;
+            return lt;
+        }
+
         static string script(Form1 form, string dir, string key2, string name)
         {
             Harness.AddRow(form, key2, Harness.Script(dir, name).Replace('/', '\\'));
@@ -57,10 +67,7 @@ namespace Quickey.Tests
             Harness.WithMain((form, dialogs) =>
             {
                 string dir = script(form, Harness.TempDir(), "B", "corner.sh");
-                DataRow lt = corner(form, "LT");
-                lt["FunType"] = "QUIC_KEY";
-                lt["KeyName1"] = "ALT";
-                lt["KeyName2"] = "B";
+                DataRow lt = leftTopPresses(form, "B");
                 lt["IsCtrl"] = "False";
                 Cursor.Position = new Point(0, 0);
                 Assert.Equal("corner.sh\n", Harness.Ran(dir));
@@ -91,10 +98,7 @@ namespace Quickey.Tests
                 Harness.Xdotool("mousedown 3 sleep 0.05 mouseup 3 sleep 0.1 mousedown 3 sleep 0.1 mouseup 3");
                 Assert.Equal("double.sh\n", Harness.Ran(dir));
 
-                DataRow lt = corner(form, "LT");
-                lt["FunType"] = "QUIC_KEY";
-                lt["KeyName1"] = "ALT";
-                lt["KeyName2"] = "C";
+                leftTopPresses(form, "C");
                 form.Location = new Point(0, 0);
                 Harness.Pump(1200);
                 Cursor.Position = new Point(1, 1);

@@ -1,4 +1,5 @@
 // Replaces the maker's framework library (cloudz); written from the calls that the program makes.
+using System;
 using System.Windows.Forms;
 
 namespace cloudz
@@ -16,6 +17,19 @@ namespace cloudz
         protected virtual bool CloseForm()
         {
             return true;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // Mono lays out a right-to-left tool strip from the left, under what the form puts
+            // there; its items are aligned right, where Windows shows them.
+            foreach (Control control in Controls)
+            {
+                ToolStrip strip = control as ToolStrip;
+                if (strip == null || strip.RightToLeft != RightToLeft.Yes) continue;
+                foreach (ToolStripItem item in strip.Items) item.Alignment = ToolStripItemAlignment.Right;
+            }
+            base.OnLoad(e);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
