@@ -10,6 +10,6 @@ stubs/user32/libuser32.so: stubs/user32/user32.c
 	gcc -shared -fPIC -O2 -Wall -o $@ $< -lX11 -lpthread
 
 test: all
-	MONO_IOMAP=all xvfb-run -a mono $(XUNIT) tests/bin/Debug/net48/Quickey.Tests.dll -noshadow -parallel none
+	MONO_IOMAP=all timeout 1200 xvfb-run -a mono $(XUNIT) tests/bin/Debug/net48/Quickey.Tests.dll -noshadow -parallel none
 
 .PHONY: all test

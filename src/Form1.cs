@@ -253,7 +253,8 @@ namespace Quickey
         /// </summary>
         void frm_OnSaveSuccess()
         {
-            reFreshData();
+            // The weather window saves on a thread of its own; the reload runs on the window's.
+            if (InvokeRequired) BeginInvoke(new MethodInvoker(reFreshData)); else reFreshData();
         }
         /// <summary>
         /// 显示窗体

@@ -56,14 +56,20 @@ namespace Quickey
         }
 
         /// <summary>
-        /// A failing service makes this throw, so that ShowDialog fails.
+        /// The forecast is read as the form is first shown: a failing service makes ShowDialog
+        /// fail. (An error in Load would not: Mono closes every form of the program on it.)
         /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && dgvDays.DataSource == null) dgvDays.DataSource = GetForecast(m_cityCode, m_dtWeather);
+            base.SetVisibleCore(value);
+        }
+
         private void FrmWeather_Load(object sender, EventArgs e)
         {
             DataSet ds = CommonFun.Instance.readXml(QCommon.m_pathRemind);
             txtCity.Text = m_cityCode;
             chkSimple.Checked = ds.Tables["CommonInfo"].Rows[0]["IsSimple"].ToString() == "1";
-            dgvDays.DataSource = GetForecast(m_cityCode, m_dtWeather);
         }
 
         /// <summary>

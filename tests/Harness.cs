@@ -151,7 +151,22 @@ namespace Quickey.Tests
 
         public static T Find<T>() where T : Form
         {
-            return Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault(f => f.Visible);
+            return OpenForms().OfType<T>().FirstOrDefault(f => f.Visible);
+        }
+
+        /// <summary>The open forms; other threads may open one while they are read.</summary>
+        public static Form[] OpenForms()
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -168,7 +183,7 @@ namespace Quickey.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && match(f));
+                Form form = OpenForms().FirstOrDefault(f => f.Visible && f.IsHandleCreated && match(f));
                 if (form == null) return;
                 timer.Dispose();
                 form.Invoke((MethodInvoker)delegate { act(form); });
@@ -177,13 +192,30 @@ namespace Quickey.Tests
             return timer;
         }
 
-        /// <summary>Waits for a form of type T that another thread shows.</summary>
-        public static T WaitFor<T>() where T : Form
+        /// <summary>Waits for a form of type T that another thread shows, until it is ready.</summary>
+        public static T WaitFor<T>(Func<T, bool> ready) where T : Form
         {
             T form = null;
-            PumpUntil(() => (form = Find<T>()) != null);
+            PumpUntil(() => (form = Find<T>()) != null && ready(form));
             Assert.NotNull(form);
             return form;
+        }
+
+        /// <summary>The simple view or the chooser, once its Load has run.</summary>
+        public static ShortcutKeyChoiceFrm WaitForChooser()
+        {
+            return WaitFor<ShortcutKeyChoiceFrm>(f => "Open".Equals(f.Tag));
+        }
+
+        /// <summary>The detailed weather view, once its Load has run.</summary>
+        public static FrmWeather WaitForWeather()
+        {
+            return WaitFor<FrmWeather>(f =>
+            {
+                string city = null;
+                On(f, () => city = ((TextBox)Get(f, "txtCity")).Text);
+                return city != "";
+            });
         }
 
         /// <summary>Does something on the thread of a form that another thread shows.</summary>
@@ -278,7 +310,7 @@ namespace Quickey.Tests
         {
             m_timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form form in Harness.OpenForms())
                 {
                     if (form.GetType().Name != "MessageForm" || !form.Visible || m_seen.Contains(form)) continue;
                     m_seen.Add(form);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -80,6 +81,31 @@ namespace Quickey.Tests
                 Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser => chooser.Close());
                 Harness.Send(form, WM_HOTKEY, AltB);
                 Assert.Equal((IntPtr)4242, Form1.GetForegroundWindow());
+            });
+        }
+
+        [Fact]
+        public void TheChooserTakesThePointerOrOpensWhereThePointerIs()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                Harness.AddRow(form, "B", "one");
+                Harness.AddRow(form, "B", "two");
+                Cursor.Position = new Point(50, 60);
+                bool pointerOnChooser = false;
+                using (Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser => { pointerOnChooser = chooser.Bounds.Contains(Cursor.Position); chooser.Close(); }))
+                {
+                    Harness.Send(form, WM_HOTKEY, AltB);
+                }
+                Assert.True(pointerOnChooser);
+
+                Point at = Point.Empty;
+                Cursor.Position = new Point(50, 60);
+                using (Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser => { at = chooser.Location; chooser.Close(); }))
+                {
+                    form.shortcutKey((DataTable)Harness.Get(form, "m_dtShortcutKey"), "ALT", "B");
+                }
+                Assert.Equal(new Point(50, 60), at);
             });
         }
 

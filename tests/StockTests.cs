@@ -51,11 +51,12 @@ namespace Quickey.Tests
             {
                 Harness.WithMain((form, dialogs) =>
                 {
+                    form.Hide();
                     using (Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser => Harness.Call(chooser, "lnkEntry_LinkClicked", null, null)))
                     {
                         Harness.Send(form, WM_HOTKEY, AltG);
                     }
-                    FrmStockSet set = Harness.WaitFor<FrmStockSet>();
+                    FrmStockSet set = Harness.WaitFor<FrmStockSet>(f => f.IsHandleCreated);
                     Harness.On(set, set.Close);
                     Assert.Equal(new[] { "sh600000 浦发银行 10.50 +0.20", "sz000001 平安银行 11.20 -0.15" }, quotes(form));
 

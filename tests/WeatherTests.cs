@@ -36,20 +36,26 @@ namespace Quickey.Tests
             {
                 Harness.WithMain((form, dialogs) =>
                 {
+                    // Only the weather views paint: Mono's drawing is not safe on two threads at once.
+                    form.Hide();
                     Harness.Send(form, WM_HOTKEY, AltT);
-                    ShortcutKeyChoiceFrm simple = Harness.WaitFor<ShortcutKeyChoiceFrm>();
+                    ShortcutKeyChoiceFrm simple = Harness.WaitForChooser();
                     Assert.Equal("今日天气 58367", simple.Text);
-                    Assert.Equal(new[] { DateTime.Now.ToString("yyyy-MM-dd") + " 多云 6~13℃ 东北风3级" }, Harness.Lines(grid(simple)));
+                    string[] today = null;
+                    Harness.On(simple, () => today = Harness.Lines(grid(simple)));
+                    Assert.Equal(new[] { DateTime.Now.ToString("yyyy-MM-dd") + " 多云 6~13℃ 东北风3级" }, today);
                     Harness.On(simple, () => Harness.Call(simple, "lnkEntry_LinkClicked", null, null));
-                    FrmWeather detail = Harness.WaitFor<FrmWeather>();
-                    Assert.Equal(3, grid(detail).Rows.Count);
+                    FrmWeather detail = Harness.WaitForWeather();
+                    int days = 0;
+                    Harness.On(detail, () => days = grid(detail).Rows.Count);
+                    Assert.Equal(3, days);
                     Harness.On(detail, () => Harness.Click(detail, "btnSimple"));
-                    Assert.True(Harness.PumpUntil(() => !detail.Visible && Harness.Find<ShortcutKeyChoiceFrm>() != null));
-                    close(Harness.Find<ShortcutKeyChoiceFrm>());
+                    Assert.True(Harness.PumpUntil(() => !detail.Visible));
+                    close(Harness.WaitForChooser());
 
                     setIsSimple(form, "0");
                     Harness.Send(form, WM_HOTKEY, AltT);
-                    close(Harness.WaitFor<FrmWeather>());
+                    close(Harness.WaitForWeather());
                 });
             }
         }
@@ -61,12 +67,16 @@ namespace Quickey.Tests
             {
                 Harness.WithMain((form, dialogs) =>
                 {
+                    // Only the weather views paint: Mono's drawing is not safe on two threads at once.
+                    form.Hide();
                     BindingSource bs = (BindingSource)Harness.Get(form, "bsShortcutKey");
                     bs.Position = bs.Cast<DataRowView>().ToList().FindIndex(r => r["KeyName2"].ToString() == "T");
                     Harness.Call(form, "dgvShortcutKey_DoubleClick", null, EventArgs.Empty);
-                    close(Harness.WaitFor<FrmWeather>());
+                    close(Harness.WaitForWeather());
+                    // A second detailed view opens once the first one's ShowDialog has returned.
+                    Harness.PumpUntil(() => !(bool)Harness.Get(form, "m_isWeaherOpen"));
                     Harness.Call(form, "执行动作ToolStripMenuItem_Click", null, EventArgs.Empty);
-                    close(Harness.WaitFor<FrmWeather>());
+                    close(Harness.WaitForWeather());
                 });
             }
         }
@@ -78,19 +88,22 @@ namespace Quickey.Tests
             {
                 Harness.WithMain((form, dialogs) =>
                 {
+                    // Only the weather views paint: Mono's drawing is not safe on two threads at once.
+                    form.Hide();
                     setIsSimple(form, "0");
                     Harness.Send(form, WM_HOTKEY, AltT);
-                    FrmWeather detail = Harness.WaitFor<FrmWeather>();
+                    FrmWeather detail = Harness.WaitForWeather();
                     Harness.On(detail, () =>
                     {
                         ((TextBox)Harness.Get(detail, "txtCity")).Text = "54511";
                         ((CheckBox)Harness.Get(detail, "chkSimple")).Checked = true;
                         Harness.Click(detail, "btnSave");
                     });
+                    Harness.Pump(200);
                     Assert.Equal(new object[] { "54511", "1" }, new[] { Harness.Rows("CommonInfo")[0]["WeatherCity"], Harness.Rows("CommonInfo")[0]["IsSimple"] });
                     close(detail);
                     Harness.Send(form, WM_HOTKEY, AltT);
-                    ShortcutKeyChoiceFrm simple = Harness.WaitFor<ShortcutKeyChoiceFrm>();
+                    ShortcutKeyChoiceFrm simple = Harness.WaitForChooser();
                     Assert.Equal("今日天气 54511", simple.Text);
                     close(simple);
                 });
@@ -104,6 +117,8 @@ namespace Quickey.Tests
             {
                 Harness.WithMain((form, dialogs) =>
                 {
+                    // Only the weather views paint: Mono's drawing is not safe on two threads at once.
+                    form.Hide();
                     Harness.EditFile("CommonInfo", "StartMin", "0", "WeatherCity", "99999", "IsSimple", "0");
                     Harness.Call(form, "frm_OnSaveSuccess");
                     for (int i = 1; i <= 2; i++)
@@ -112,11 +127,12 @@ namespace Quickey.Tests
                         Assert.True(Harness.PumpUntil(() => dialogs.Texts.Count == i));
                     }
                     Assert.All(dialogs.Texts, text => Assert.Equal("网络无法访问或者天气服务出现问题", text));
+                    Assert.False(form.IsDisposed);
 
                     Harness.EditFile("CommonInfo", "StartMin", "0", "WeatherCity", "58367");
                     Harness.Call(form, "frm_OnSaveSuccess");
                     Harness.Send(form, WM_HOTKEY, AltT);
-                    FrmWeather detail = Harness.WaitFor<FrmWeather>();
+                    FrmWeather detail = Harness.WaitForWeather();
                     detail.BeginInvoke((MethodInvoker)delegate
                     {
                         ((TextBox)Harness.Get(detail, "txtCity")).Text = "99999";
@@ -136,10 +152,12 @@ namespace Quickey.Tests
             {
                 Harness.WithMain((form, dialogs) =>
                 {
+                    // Only the weather views paint: Mono's drawing is not safe on two threads at once.
+                    form.Hide();
                     for (int i = 0; i < 2; i++)
                     {
                         Harness.Send(form, WM_HOTKEY, AltT);
-                        close(Harness.WaitFor<ShortcutKeyChoiceFrm>());
+                        close(Harness.WaitForChooser());
                     }
                     Assert.Equal(1, services.Requests("/weather/58367"));
                 });
