@@ -245,6 +245,14 @@ namespace Quickey.Tests
             return ds.Tables[table].Rows.Cast<DataRow>().ToArray();
         }
 
+        /// <summary>Makes the first row that which picks the main window's current row.</summary>
+        public static DataRowView Select(Form1 form, Func<DataRowView, bool> which)
+        {
+            BindingSource bs = (BindingSource)Get(form, "bsShortcutKey");
+            bs.Position = bs.Cast<DataRowView>().ToList().FindIndex(r => which(r));
+            return (DataRowView)bs.Current;
+        }
+
         /// <summary>Adds a user row to the main window and saves it, as 添加 and 保存 do.</summary>
         public static DataRowView AddRow(Form1 form, string key2, string doText, string isUse = "1")
         {

@@ -19,13 +19,6 @@ namespace Quickey.Tests
             return label == null ? "" : label.Text;
         }
 
-        static DataRowView select(Form1 form, Func<DataRowView, bool> which)
-        {
-            BindingSource bs = (BindingSource)Harness.Get(form, "bsShortcutKey");
-            bs.Position = bs.Cast<DataRowView>().ToList().FindIndex(r => which(r));
-            return (DataRowView)bs.Current;
-        }
-
         [Fact]
         public void FirstStartAddsTheBuiltInRowsOnceAndListsThemWithIcons()
         {
@@ -68,7 +61,7 @@ namespace Quickey.Tests
             Harness.WithMain((form, dialogs) =>
             {
                 Harness.AddRow(form, "B", "saved text");
-                select(form, r => r["KeyType"].ToString() == "S");
+                Harness.Select(form, r => r["KeyType"].ToString() == "S");
                 Harness.Click(form, "btnDel");
                 Assert.Equal("系统自带快捷键无法删除", tip(form));
 
@@ -76,7 +69,7 @@ namespace Quickey.Tests
                 Harness.Click(form, "btnDel");
                 Assert.Equal(3, ((BindingSource)Harness.Get(form, "bsShortcutKey")).Count);
 
-                DataRowView row = select(form, r => r["Do"].ToString() == "saved text");
+                DataRowView row = Harness.Select(form, r => r["Do"].ToString() == "saved text");
                 row["Do"] = "edited";
                 row.EndEdit();
                 Harness.Click(form, "btnCacel");
@@ -108,7 +101,7 @@ namespace Quickey.Tests
             {
                 string icon = Path.Combine(Harness.TempDir(), "mine.ico");
                 File.Copy(Path.Combine(Harness.Root, "src", "Resources", "blank.ico"), icon);
-                DataRowView row = select(form, r => r["KeyName2"].ToString() == "T");
+                DataRowView row = Harness.Select(form, r => r["KeyName2"].ToString() == "T");
                 // Mono's open file dialog: its file name box is the combo box without text.
                 Harness.WhenShown(dialog => dialog.GetType().Name == "DialogForm", dialog =>
                 {
@@ -136,7 +129,7 @@ namespace Quickey.Tests
                 {
                     string windowsPath = script.Replace('/', '\\');
                     Harness.AddRow(form, "B", windowsPath);
-                    select(form, r => r["Do"].ToString() == windowsPath);
+                    Harness.Select(form, r => r["Do"].ToString() == windowsPath);
                     Harness.Call(form, "执行动作ToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal("menu.sh\n", Harness.Ran(dir));
                     Harness.Call(form, "打开目录ToolStripMenuItem_Click", null, EventArgs.Empty);

@@ -30,8 +30,7 @@ namespace Quickey.Tests
 
         static void openStockRow(Form1 form)
         {
-            BindingSource bs = (BindingSource)Harness.Get(form, "bsShortcutKey");
-            bs.Position = bs.Cast<DataRowView>().ToList().FindIndex(r => r["KeyName2"].ToString() == "G");
+            Harness.Select(form, r => r["KeyName2"].ToString() == "G");
             Harness.Call(form, "dgvShortcutKey_DoubleClick", null, EventArgs.Empty);
         }
 

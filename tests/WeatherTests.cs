@@ -69,8 +69,7 @@ namespace Quickey.Tests
                 {
                     // Only the weather views paint: Mono's drawing is not safe on two threads at once.
                     form.Hide();
-                    BindingSource bs = (BindingSource)Harness.Get(form, "bsShortcutKey");
-                    bs.Position = bs.Cast<DataRowView>().ToList().FindIndex(r => r["KeyName2"].ToString() == "T");
+                    Harness.Select(form, r => r["KeyName2"].ToString() == "T");
                     Harness.Call(form, "dgvShortcutKey_DoubleClick", null, EventArgs.Empty);
                     close(Harness.WaitForWeather());
                     // A second detailed view opens once the first one's ShowDialog has returned.
