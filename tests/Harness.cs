@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using cloudz;
@@ -293,6 +294,31 @@ namespace Quickey.Tests
             DataRow row = ds.Tables[table].Rows.Cast<DataRow>().Single(r => r[key].ToString() == value);
             for (int i = 0; i < columnsAndValues.Length; i += 2) row[columnsAndValues[i]] = columnsAndValues[i + 1];
             CommonFun.Instance.writeXMLDs(ds, QCommon.m_pathRemind);
+        }
+
+        [DllImport("libc")] static extern int open(string path, int flags, int mode);
+        [DllImport("libc")] static extern int dup(int fd);
+        [DllImport("libc")] static extern int dup2(int fd, int fd2);
+        [DllImport("libc")] static extern int close(int fd);
+
+        /// <summary>What this process and the programs it starts write on stderr while act runs, until done.</summary>
+        public static string Stderr(Action act, Func<string, bool> done)
+        {
+            string path = Path.Combine(TempDir(), "stderr.txt");
+            int file = open(path, 0x241, 0x1A4), saved = dup(2);
+            dup2(file, 2);
+            try
+            {
+                act();
+                PumpUntil(() => done(File.ReadAllText(path)), 3000);
+            }
+            finally
+            {
+                dup2(saved, 2);
+                close(saved);
+                close(file);
+            }
+            return File.ReadAllText(path);
         }
 
         public static string Ran(string dir)

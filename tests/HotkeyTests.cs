@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -27,6 +28,34 @@ namespace Quickey.Tests
                 Assert.Equal("b.sh\n", Harness.Ran(dir));
                 Harness.Send(form, WM_HOTKEY, RegisterKey.GetKeyId("ALT", "C"));
                 Assert.Equal("some text", Clipboard.GetText());
+            });
+        }
+
+        [Fact]
+        public void AWebAddressOrAFolderGoesToTheDesktopsOpenerAndAMissingFileIsReported()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                string dir = Harness.TempDir();
+                Environment.SetEnvironmentVariable("BROWSER", Harness.Executable(Path.Combine(dir, "browser.sh"), "echo \"$@\" >> " + Path.Combine(dir, "ran.txt")));
+                try
+                {
+                    const string address = "http://127.0.0.1:8701/quotes?codes=sh600000";
+                    Harness.AddRow(form, "U", address);
+                    Harness.AddRow(form, "F", dir.Replace('/', '\\'));
+                    Harness.AddRow(form, "M", Path.Combine(dir, "missing.sh").Replace('/', '\\'));
+                    Harness.Send(form, WM_HOTKEY, RegisterKey.GetKeyId("ALT", "U"));
+                    Assert.Equal(address + "\n", Harness.Ran(dir));
+                    Harness.Send(form, WM_HOTKEY, RegisterKey.GetKeyId("ALT", "F"));
+                    Assert.True(Harness.PumpUntil(() => Harness.Ran(dir) == address + "\n" + dir + "\n"));
+                    Assert.Empty(dialogs.Texts);
+                    Harness.Send(form, WM_HOTKEY, RegisterKey.GetKeyId("ALT", "M"));
+                    Assert.StartsWith(Path.Combine(dir, "missing.sh").Replace('/', '\\') + "\n", dialogs.All);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("BROWSER", null);
+                }
             });
         }
 

@@ -122,9 +122,8 @@ namespace Quickey.Tests
             {
                 string dir = Harness.TempDir();
                 string script = Harness.Script(dir, "menu.sh");
-                Harness.Executable(Path.Combine(dir, "explorer.exe"), "echo \"$1\" > " + Path.Combine(dir, "shown.txt"));
                 string path = Environment.GetEnvironmentVariable("PATH");
-                Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+                Environment.SetEnvironmentVariable("PATH", Path.Combine(Harness.Root, "stubs", "bin") + ":" + path);
                 try
                 {
                     string windowsPath = script.Replace('/', '\\');
@@ -132,11 +131,10 @@ namespace Quickey.Tests
                     Harness.Select(form, r => r["Do"].ToString() == windowsPath);
                     Harness.Call(form, "执行动作ToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal("menu.sh\n", Harness.Ran(dir));
-                    Harness.Call(form, "打开目录ToolStripMenuItem_Click", null, EventArgs.Empty);
-                    string shown = Path.Combine(dir, "shown.txt");
-                    Harness.PumpUntil(() => File.Exists(shown) && File.ReadAllText(shown) != "");
                     // Mono's argument parsing drops the backslashes of a Windows path.
-                    Assert.Equal("/select," + windowsPath.Replace("\\", "") + "\n", File.ReadAllText(shown));
+                    string shown = "explorer.exe: show " + windowsPath.Replace("\\", "") + "\n";
+                    Assert.Contains(shown, Harness.Stderr(() => Harness.Call(form, "打开目录ToolStripMenuItem_Click", null, EventArgs.Empty), text => text.Contains(shown)));
+                    Assert.Empty(dialogs.Texts);
                 }
                 finally
                 {

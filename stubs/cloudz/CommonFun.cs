@@ -130,6 +130,20 @@ namespace cloudz
             }
             catch (Exception ex)
             {
+                // Under Mono, Process.Start runs programs only: a web address, a folder or a
+                // document goes to the desktop's opener, a Windows path as the path it names here.
+                bool isAddress = doText.Contains("://");
+                if (Environment.OSVersion.Platform == PlatformID.Unix && (isAddress || File.Exists(doText) || Directory.Exists(doText)))
+                {
+                    try
+                    {
+                        Process.Start("xdg-open", "\"" + (isAddress ? doText : Path.GetFullPath(doText)) + "\"");
+                        return;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 showMessage(doText + "\n" + ex.Message, 3);
             }
         }
