@@ -552,7 +552,7 @@ namespace Quickey
                 opfd.Filter = "ico文件(*.ico)|*.ico" + "| Jpeg文件(*.jpg)|*.jpg";
                 opfd.ShowDialog();
                 // FileName stays empty when the dialog is cancelled. Image keeps the full path,
-                // which later marks it as absolute because it contains ":".
+                // which later marks it as absolute because it is a rooted path.
                 if (opfd.FileName != "")
                 {
                     drv.Row["Image"] = opfd.FileName;
@@ -611,7 +611,7 @@ namespace Quickey
                     }
                     // An absolute path that no longer exists falls back to the guessed icon, the
                     // same as an empty value.
-                    if (row["Image"].ToString() == "" || (row["Image"].ToString().Contains(":") && !System.IO.File.Exists(row["Image"].ToString())))
+                    if (row["Image"].ToString() == "" || (Path.IsPathRooted(row["Image"].ToString()) && !System.IO.File.Exists(row["Image"].ToString())))
                     {
                         string doValue = row["Do"].ToString();
                         if (row["keyName1"].ToString() == "Close")
@@ -637,7 +637,7 @@ namespace Quickey
                     }
                     else
                     {
-                        if (row["Image"].ToString().Contains(":")) row["ImagePic"] = System.Drawing.Image.FromFile(row["Image"].ToString());
+                        if (Path.IsPathRooted(row["Image"].ToString())) row["ImagePic"] = System.Drawing.Image.FromFile(row["Image"].ToString());
                         else row["ImagePic"] = System.Drawing.Image.FromFile(QCommon.m_pathIco + row["Image"].ToString());
                     }
                 }

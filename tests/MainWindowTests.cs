@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -95,23 +96,36 @@ namespace Quickey.Tests
         }
 
         [Fact]
-        public void DoubleClickingThePictureCellPicksAnIconFile()
+        public void DoubleClickingThePictureCellPicksAPictureThatStaysAfterARestart()
         {
-            Harness.WithMain((form, dialogs) =>
+            Harness.WithMain((first, dialogs) =>
             {
-                string icon = Path.Combine(Harness.TempDir(), "mine.ico");
-                File.Copy(Path.Combine(Harness.Root, "src", "Resources", "blank.ico"), icon);
-                DataRowView row = Harness.Select(form, r => r["KeyName2"].ToString() == "T");
+                string picture = Path.Combine(Harness.TempDir(), "mine.jpg");
+                using (Bitmap bitmap = new Bitmap(16, 16)) bitmap.Save(picture, ImageFormat.Jpeg);
+                Harness.AddRow(first, "B", "text");
+                DataGridView grid = (DataGridView)Harness.Get(first, "dgvShortcutKey");
+                int row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem)["KeyName2"].ToString() == "B").Index;
+                Rectangle cell = grid.GetCellDisplayRectangle(((DataGridViewColumn)Harness.Get(first, "gridImagePic")).Index, row, false);
+                Point at = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
                 // Mono's open file dialog: its file name box is the combo box without text.
-                Harness.WhenShown(dialog => dialog.GetType().Name == "DialogForm", dialog =>
+                foreach (string button in new[] { "Cancel", "Open" })
                 {
-                    Harness.Controls(dialog).OfType<ComboBox>().First(c => c.Text == "").Text = icon;
-                    Harness.Controls(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                });
-                int column = ((DataGridViewColumn)Harness.Get(form, "gridImagePic")).Index;
-                Harness.Call(form, "dgvShortcutKey_CellContentDoubleClick", null, new DataGridViewCellEventArgs(column, 0));
-                Assert.Equal(icon, row["Image"]);
-                Assert.IsAssignableFrom<Image>(row["ImagePic"]);
+                    Harness.WhenShown(dialog => dialog.GetType().Name == "DialogForm", dialog =>
+                    {
+                        Harness.Controls(dialog).OfType<ComboBox>().First(c => c.Text == "").Text = picture;
+                        Harness.Controls(dialog).OfType<Button>().First(b => b.Text == button).PerformClick();
+                    });
+                    Harness.Xdotool("mousemove " + at.X + " " + at.Y + " click --repeat 2 --delay 80 1");
+                    Assert.Equal(button == "Open" ? picture : "", ((DataRowView)grid.Rows[row].DataBoundItem)["Image"].ToString());
+                }
+                Harness.Click(first, "btnSave");
+                first.Dispose();
+                using (Form1 form = Harness.Start())
+                {
+                    DataRow saved = ((DataTable)Harness.Get(form, "m_dtShortcutKey")).Rows.Cast<DataRow>().Single(r => r["KeyName2"].ToString() == "B");
+                    Assert.Equal(picture, saved["Image"]);
+                    Assert.Equal(ImageFormat.Jpeg, ((Image)saved["ImagePic"]).RawFormat);
+                }
             });
         }
 

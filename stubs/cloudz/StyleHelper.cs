@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
@@ -45,6 +46,19 @@ namespace cloudz
                 e.Value = null;
                 e.FormattingApplied = true;
             };
+
+            // Mono's grid raises CellContentClick on the first click of a double-click on a cell's
+            // content, then CellDoubleClick, never CellContentDoubleClick: it is raised here.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                bool onContent = false;
+                grid.CellMouseDown += delegate(object sender, DataGridViewCellMouseEventArgs e) { if (e.Clicks == 1) onContent = false; };
+                grid.CellContentClick += delegate { onContent = true; };
+                grid.CellDoubleClick += delegate(object sender, DataGridViewCellEventArgs e)
+                {
+                    if (onContent) typeof(DataGridView).GetMethod("OnCellContentDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { e });
+                };
+            }
 
             // Mono's check box cell reads and writes only bools, whatever TrueValue and FalseValue
             // say: the check box columns that have them are toggled and drawn here.
