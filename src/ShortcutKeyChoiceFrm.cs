@@ -23,7 +23,10 @@ namespace Quickey
         public delegate void showStockSetHandle();
         public delegate void showStockHandle();
 
-        /// <summary>Asks the main window to reload the data file; the chooser writes none itself.</summary>
+        /// <summary>
+        /// Asks the main window to reload the data file when a chooser with a choice is disposed:
+        /// the main window writes the chosen row's lastTime after ShowDialog, then disposes it.
+        /// </summary>
         public event reFreshDataHandle OnReFreshData;
         public event showHandle OnShow;
         public event showWeatherHandle OnShowWeather;
@@ -199,6 +202,12 @@ namespace Quickey
         {
             if (DialogResult != DialogResult.OK) DialogResult = DialogResult.No;
             return true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !IsDisposed && m_drv != null && OnReFreshData != null) OnReFreshData();
+            base.Dispose(disposing);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

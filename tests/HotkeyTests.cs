@@ -107,9 +107,16 @@ namespace Quickey.Tests
                 Assert.Contains("older.sh", Harness.Rows("ShortcutKey").OrderByDescending(r => r["lastTime"]).First()["Do"].ToString());
 
                 Form1.SetForegroundWindow((IntPtr)4242);
-                Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser => chooser.Close());
+                Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser =>
+                {
+                    listed = Harness.Lines(Harness.Controls(chooser).OfType<DataGridView>().First());
+                    chooser.Close();
+                });
                 Harness.Send(form, WM_HOTKEY, AltB);
                 Assert.Equal((IntPtr)4242, Form1.GetForegroundWindow());
+                Assert.Contains("older.sh", listed[0]);
+                Harness.Click(form, "btnSave");
+                Assert.Contains("older.sh", Harness.Rows("ShortcutKey").OrderByDescending(r => r["lastTime"]).First()["Do"].ToString());
             });
         }
 
