@@ -204,8 +204,28 @@ namespace Quickey
             return true;
         }
 
+        private bool m_disposeAfterDialog;
+
+        /// <summary>
+        /// Under Mono, a dialog disposed while its ShowDialog still runs beneath the caller never
+        /// ends that loop, and the next dialog shown there ends at once: such a dispose only
+        /// closes the chooser, which is disposed once its ShowDialog has returned.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            DialogResult result = base.ShowDialog();
+            if (m_disposeAfterDialog) Dispose();
+            return result;
+        }
+
         protected override void Dispose(bool disposing)
         {
+            if (disposing && Modal)
+            {
+                m_disposeAfterDialog = true;
+                Close();
+                return;
+            }
             if (disposing && !IsDisposed && m_drv != null && OnReFreshData != null) OnReFreshData();
             base.Dispose(disposing);
         }

@@ -121,6 +121,34 @@ namespace Quickey.Tests
         }
 
         [Fact]
+        public void AHotkeyWhileAListIsOpenClosesTheListAndTheNewChooserWaitsForAChoice()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                string dir = Harness.TempDir();
+                Harness.AddRow(form, "B", Harness.Script(dir, "one.sh").Replace('/', '\\'));
+                Harness.AddRow(form, "B", Harness.Script(dir, "two.sh").Replace('/', '\\'));
+                ShortcutKeyChoiceFrm list = null;
+                bool stayed = false;
+                Harness.WhenShown<ShortcutKeyChoiceFrm>(shown =>
+                {
+                    list = shown;
+                    Harness.WhenShown(f => f is ShortcutKeyChoiceFrm && f != list, chooser =>
+                    {
+                        Harness.Pump(500);
+                        stayed = chooser.Visible;
+                        Harness.Call(chooser, "choose");
+                    });
+                    Harness.Send(form, WM_HOTKEY, AltB);
+                });
+                Harness.Send(form, WM_HOTKEY, RegisterKey.GetKeyId("ALT", "G"));
+                Assert.True(list.IsDisposed);
+                Assert.True(stayed);
+                Assert.Matches("^(one|two).sh\n$", Harness.Ran(dir));
+            });
+        }
+
+        [Fact]
         public void TheChooserTakesThePointerOrOpensWhereThePointerIs()
         {
             Harness.WithMain((form, dialogs) =>
