@@ -87,6 +87,28 @@ namespace Quickey.Tests
         }
 
         [Fact]
+        public void ACornerWithSeveralRowsOpensTheChooserAndTheCornerAgainClosesIt()
+        {
+            Harness.WithMain((form, dialogs) =>
+            {
+                Harness.AddRow(form, "B", "one");
+                Harness.AddRow(form, "B", "two");
+                leftTopPresses(form, "B")["IsCtrl"] = "False";
+                bool closed = false;
+                Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser =>
+                {
+                    Cursor.Position = new Point(300, 300);
+                    Harness.Pump(700);
+                    Cursor.Position = new Point(0, 0);
+                    closed = Harness.PumpUntil(() => !chooser.Visible, 3000);
+                    if (!closed) chooser.Close();
+                });
+                Cursor.Position = new Point(0, 0);
+                Assert.True(Harness.PumpUntil(() => closed));
+            });
+        }
+
+        [Fact]
         public void ARightDoubleClickRunsTheStoredSettingAndACornerWins()
         {
             Harness.WithMain((form, dialogs) =>

@@ -1,5 +1,7 @@
 // Replaces the maker's framework library (cloudz); written from the calls that the program makes.
 using System;
+using System.Collections;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace cloudz
@@ -28,6 +30,16 @@ namespace cloudz
                 ToolStrip strip = control as ToolStrip;
                 if (strip == null || strip.RightToLeft != RightToLeft.Yes) continue;
                 foreach (ToolStripItem item in strip.Items) item.Alignment = ToolStripItemAlignment.Right;
+            }
+            // Under Mono, a timer whose Tick shows this dialog stays busy until the dialog has
+            // closed: it does not tick in the dialog's loop, as on Windows, and that loop never
+            // sleeps. The thread's timers may tick again.
+            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            if (Modal && x11 != null)
+            {
+                BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+                object queue = x11.GetMethod("ThreadQueue", any).Invoke(x11.GetField("Instance", any).GetValue(null), new object[] { System.Threading.Thread.CurrentThread });
+                foreach (Timer timer in (ArrayList)queue.GetType().GetField("timer_list", any).GetValue(queue)) typeof(Timer).GetField("Busy", any).SetValue(timer, false);
             }
             base.OnLoad(e);
         }
