@@ -181,7 +181,8 @@ namespace Quickey
             if (!m_isSetCursorPos)
             {
                 StartPosition = FormStartPosition.Manual;
-                Location = Cursor.Position;
+                Rectangle area = Screen.FromPoint(Cursor.Position).WorkingArea;
+                Location = new Point(Math.Max(area.Left, Math.Min(Cursor.Position.X, area.Right - Width)), Math.Max(area.Top, Math.Min(Cursor.Position.Y, area.Bottom - Height)));
             }
         }
 

@@ -16,10 +16,10 @@ namespace Quickey.Tests
             return ((DataSet)Harness.Get(form, "m_dsRemind")).Tables["TriggerCorner"].Rows.Cast<DataRow>().Single(r => r["TriggerCornerType"].ToString() == type);
         }
 
-        /// <summary>Sets the loaded LT corner to press ALT+key2.</summary>
-        static DataRow leftTopPresses(Form1 form, string key2)
+        /// <summary>Sets the loaded corner of this type to press ALT+key2.</summary>
+        static DataRow cornerPresses(Form1 form, string type, string key2)
         {
-            DataRow lt = corner(form, "LT");
+            DataRow lt = corner(form, type);
             lt["FunType"] = "QUIC_KEY";
             lt["KeyName1"] = "ALT";
             lt["KeyName2"] = key2;
@@ -67,7 +67,7 @@ namespace Quickey.Tests
             Harness.WithMain((form, dialogs) =>
             {
                 string dir = script(form, Harness.TempDir(), "B", "corner.sh");
-                DataRow lt = leftTopPresses(form, "B");
+                DataRow lt = cornerPresses(form, "LT", "B");
                 lt["IsCtrl"] = "False";
                 Cursor.Position = new Point(0, 0);
                 Assert.Equal("corner.sh\n", Harness.Ran(dir));
@@ -87,24 +87,28 @@ namespace Quickey.Tests
         }
 
         [Fact]
-        public void ACornerWithSeveralRowsOpensTheChooserAndTheCornerAgainClosesIt()
+        public void ACornerWithSeveralRowsOpensTheWholeChooserOnTheScreenAndTheCornerAgainClosesIt()
         {
             Harness.WithMain((form, dialogs) =>
             {
                 Harness.AddRow(form, "B", "one");
                 Harness.AddRow(form, "B", "two");
-                leftTopPresses(form, "B")["IsCtrl"] = "False";
+                cornerPresses(form, "RB", "B")["IsCtrl"] = "False";
+                Rectangle area = Screen.PrimaryScreen.WorkingArea, shown = Rectangle.Empty;
+                Point rightBottom = new Point(area.Right - 1, area.Bottom - 1);
                 bool closed = false;
                 Harness.WhenShown<ShortcutKeyChoiceFrm>(chooser =>
                 {
+                    shown = chooser.Bounds;
                     Cursor.Position = new Point(300, 300);
                     Harness.Pump(700);
-                    Cursor.Position = new Point(0, 0);
+                    Cursor.Position = rightBottom;
                     closed = Harness.PumpUntil(() => !chooser.Visible, 3000);
                     if (!closed) chooser.Close();
                 });
-                Cursor.Position = new Point(0, 0);
+                Cursor.Position = rightBottom;
                 Assert.True(Harness.PumpUntil(() => closed));
+                Assert.True(area.Contains(shown), shown.ToString());
             });
         }
 
@@ -120,7 +124,7 @@ namespace Quickey.Tests
                 Harness.Xdotool("mousedown 3 sleep 0.05 mouseup 3 sleep 0.1 mousedown 3 sleep 0.1 mouseup 3");
                 Assert.Equal("double.sh\n", Harness.Ran(dir));
 
-                leftTopPresses(form, "C");
+                cornerPresses(form, "LT", "C");
                 form.Location = new Point(0, 0);
                 Harness.Pump(1200);
                 Cursor.Position = new Point(1, 1);
