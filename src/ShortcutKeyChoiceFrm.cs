@@ -181,8 +181,9 @@ namespace Quickey
             if (!m_isSetCursorPos)
             {
                 StartPosition = FormStartPosition.Manual;
-                Rectangle area = Screen.FromPoint(Cursor.Position).WorkingArea;
-                Location = new Point(Math.Max(area.Left, Math.Min(Cursor.Position.X, area.Right - Width)), Math.Max(area.Top, Math.Min(Cursor.Position.Y, area.Bottom - Height)));
+                Point pointer = Cursor.Position;
+                Rectangle area = Screen.FromPoint(pointer).WorkingArea;
+                Location = new Point(Math.Max(area.Left, Math.Min(pointer.X, area.Right - Width)), Math.Max(area.Top, Math.Min(pointer.Y, area.Bottom - Height)));
             }
         }
 

@@ -19,11 +19,11 @@ namespace Quickey.Tests
         /// <summary>Sets the loaded corner of this type to press ALT+key2.</summary>
         static DataRow cornerPresses(Form1 form, string type, string key2)
         {
-            DataRow lt = corner(form, type);
-            lt["FunType"] = "QUIC_KEY";
-            lt["KeyName1"] = "ALT";
-            lt["KeyName2"] = key2;
-            return lt;
+            DataRow row = corner(form, type);
+            row["FunType"] = "QUIC_KEY";
+            row["KeyName1"] = "ALT";
+            row["KeyName2"] = key2;
+            return row;
         }
 
         static string script(Form1 form, string dir, string key2, string name)
