@@ -196,11 +196,10 @@ namespace Quickey
 
                                     // The row is matched on KeyId, both key names and Do, because
                                     // rows that share a KeyId differ only in their Do text.
-                                    DataRow[] rowDT = ds.Tables["ShortcutKey"].Select("KeyId='" + drv["KeyId"].ToString() + "' and  KeyName1='" + drv["KeyName1"].ToString() + "' and KeyName2='" + drv["KeyName2"].ToString() + "' and DO='" + drv["DO"].ToString() + "'");
+                                    DataRow[] rowDT = ds.Tables["ShortcutKey"].Select("KeyId='" + drv["KeyId"].ToString() + "' and  KeyName1='" + drv["KeyName1"].ToString() + "' and KeyName2='" + drv["KeyName2"].ToString() + "' and DO='" + drv["DO"].ToString().Replace("'", "''") + "'");
                                     DataRow[] rowDS = ds.Tables["ShortcutKey"].Select("KeyId='" + drv["KeyId"].ToString() + "'", "lastTime desc");
-                                    if (rowDT.Length > 0 && rowDS.Length > 0)
+                                    if (rowDT.Length > 0 && rowDS.Length > 0 && rowDT[0]["DO"].ToString() != rowDS[0]["DO"].ToString())
                                     {
-                                        if (rowDT[0]["DO"].ToString() == rowDS[0]["DO"].ToString()) return;
                                         rowDT[0]["lastTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                         rowDT[0].EndEdit();
                                         ds.EndInit();
@@ -279,10 +278,14 @@ namespace Quickey
         private void showWeatherDetail2()
         {
             // m_isWeaherOpen stops a second detail window from opening while one is showing. It is
-            // set only around ShowDialog, and cleared when the dialog fails.
-            if (m_isWeaherOpen)
+            // tested and set under the lock, and cleared when the dialog closes or fails.
+            lock (syncRoot)
             {
-                return;
+                if (m_isWeaherOpen)
+                {
+                    return;
+                }
+                m_isWeaherOpen = true;
             }
             string cityCode = m_dsRemind.Tables["CommonInfo"].Rows[0]["WeatherCity"].ToString();
             FrmWeather frm = new FrmWeather(cityCode,m_dtWeather);
@@ -290,9 +293,9 @@ namespace Quickey
             {
                 frm.OnSaveSuccess += new FrmWeather.SaveSuccessHandle(frm_OnSaveSuccess);
                 frm.OnShowWeatherSimple += new FrmWeather.showWeatherSimpleHandle(showWeatherSimple);
-                m_isWeaherOpen = true;
                 frm.ShowDialog();
                 m_isWeaherOpen = false;
+                frm.Dispose();
             }
             catch
             {
@@ -332,7 +335,7 @@ namespace Quickey
             catch (Exception)
             {
                 CommonFun.Instance.showMessage("网络无法访问或者天气服务出现问题", 3);
-                if (m_NewFrm != null && m_NewFrm.Tag.ToString() == "Open")//下次进来的时候,如果发现界面没有关,就关闭先.
+                if (m_NewFrm != null && m_NewFrm.Tag != null && m_NewFrm.Tag.ToString() == "Open")//下次进来的时候,如果发现界面没有关,就关闭先.
                 {
                     m_NewFrm.Close();
                     m_NewFrm.Dispose();
@@ -609,9 +612,9 @@ namespace Quickey
                     {
                         continue;
                     }
-                    // An absolute path that no longer exists falls back to the guessed icon, the
-                    // same as an empty value.
-                    if (row["Image"].ToString() == "" || (Path.IsPathRooted(row["Image"].ToString()) && !System.IO.File.Exists(row["Image"].ToString())))
+                    // An icon file that no longer exists, at its absolute path or in the icon
+                    // folder, falls back to the guessed icon, the same as an empty value.
+                    if (row["Image"].ToString() == "" || !System.IO.File.Exists(Path.IsPathRooted(row["Image"].ToString()) ? row["Image"].ToString() : QCommon.m_pathIco + row["Image"].ToString()))
                     {
                         string doValue = row["Do"].ToString();
                         if (row["keyName1"].ToString() == "Close")
@@ -1225,7 +1228,7 @@ namespace Quickey
                 {
                     // An open chooser is closed and this call ends, so the repeated gesture acts
                     // as a toggle.
-                    if (m_NewFrm != null && m_NewFrm.Tag.ToString() == "Open")//下次进来的时候,如果发现界面没有关,就关闭先.
+                    if (m_NewFrm != null && m_NewFrm.Tag != null && m_NewFrm.Tag.ToString() == "Open")//下次进来的时候,如果发现界面没有关,就关闭先.
                     {
                         m_NewFrm.Close();
                         m_NewFrm.Dispose();
@@ -1259,11 +1262,10 @@ namespace Quickey
                             DataSet ds = new DataSet();
                             ds.Merge(getDataSet());
 
-                            DataRow[] rowDT = ds.Tables["ShortcutKey"].Select("KeyId='" + drv["KeyId"].ToString() + "' and  KeyName1='" + drv["KeyName1"].ToString() + "' and KeyName2='" + drv["KeyName2"].ToString() + "' and DO='" + drv["DO"].ToString() + "'");
+                            DataRow[] rowDT = ds.Tables["ShortcutKey"].Select("KeyId='" + drv["KeyId"].ToString() + "' and  KeyName1='" + drv["KeyName1"].ToString() + "' and KeyName2='" + drv["KeyName2"].ToString() + "' and DO='" + drv["DO"].ToString().Replace("'", "''") + "'");
                             DataRow[] rowDS = ds.Tables["ShortcutKey"].Select("KeyId='" + drv["KeyId"].ToString() + "'", "lastTime desc");
-                            if (rowDT.Length > 0 && rowDS.Length > 0)
+                            if (rowDT.Length > 0 && rowDS.Length > 0 && rowDT[0]["DO"].ToString() != rowDS[0]["DO"].ToString())
                             {
-                                if (rowDT[0]["DO"].ToString() == rowDS[0]["DO"].ToString()) return;
                                 rowDT[0]["lastTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                 rowDT[0].EndEdit();
                                 ds.EndInit();
@@ -1308,6 +1310,7 @@ namespace Quickey
                     MouseGestureForm frm = new MouseGestureForm(m_intPtr);
                     frm.OnShortKeyHandle += new MouseGestureForm.shortKeyHandle(shortcutKey);                   
                     DialogResult drr= frm.ShowDialog();
+                    frm.Dispose();
                     // DialogResult.Yes means a gesture ran, and the Alt press follows.
                     if (drr == DialogResult.Yes) CommonFun.Instance.pressAlt();
                 }                                   
@@ -1327,6 +1330,7 @@ namespace Quickey
              // The cursor moves 2 pixels up-left only when that stays on screen, and then returns.
              if (mouseX > 1 && mouseY > 1) MouseHelper.SetCursorPos(mouseX - 2, mouseY - 2);
             MouseHelper.mouse_event(MouseHelper.MouseEventFlag.MiddleDown, 0, 0, 0, UIntPtr.Zero);
+            MouseHelper.mouse_event(MouseHelper.MouseEventFlag.MiddleUp, 0, 0, 0, UIntPtr.Zero);
             MouseHelper.SetCursorPos(mouseX, mouseY);
         }
         public void setCursorPos3(object obj)

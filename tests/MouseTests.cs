@@ -144,8 +144,11 @@ namespace Quickey.Tests
                 string dir = script(form, Harness.TempDir(), "B", "gesture.sh");
                 Harness.EditFile("MouseGesture", "MouseGestureType", "Right", "FunType", "QUIC_KEY", "KeyName1", "ALT", "KeyName2", "B");
                 Cursor.Position = form.PointToScreen(new Point(300, 250));
-                Harness.Xdotool("mousedown 3 sleep 0.6 mousemove_relative 100 0 sleep 0.3 mouseup 3");
+                string desktop = Harness.Stderr(() => Harness.Xdotool("mousedown 3 sleep 0.6 mousemove_relative 100 0 sleep 0.3 mouseup 3"), text => text.Contains("flags 0x40"));
                 Assert.Equal("gesture.sh\n", Harness.Ran(dir));
+                // The middle button pressed while the gesture opens is released again.
+                Assert.Contains("mouse_event(flags 0x20", desktop);
+                Assert.Contains("mouse_event(flags 0x40", desktop);
 
                 Cursor.Position = form.PointToScreen(new Point(300, 250));
                 Harness.Xdotool("mousedown 3 sleep 0.6 mousemove_relative 0 -100 sleep 0.2 mousemove_relative -- -100 0 sleep 0.3 mouseup 3");
