@@ -614,7 +614,8 @@ namespace Quickey
                     }
                     // An icon file that no longer exists, at its absolute path or in the icon
                     // folder, falls back to the guessed icon, the same as an empty value.
-                    if (row["Image"].ToString() == "" || !System.IO.File.Exists(Path.IsPathRooted(row["Image"].ToString()) ? row["Image"].ToString() : QCommon.m_pathIco + row["Image"].ToString()))
+                    string imagePath = Path.IsPathRooted(row["Image"].ToString()) ? row["Image"].ToString() : QCommon.m_pathIco + row["Image"].ToString();
+                    if (row["Image"].ToString() == "" || !System.IO.File.Exists(imagePath))
                     {
                         string doValue = row["Do"].ToString();
                         if (row["keyName1"].ToString() == "Close")
@@ -640,8 +641,7 @@ namespace Quickey
                     }
                     else
                     {
-                        if (Path.IsPathRooted(row["Image"].ToString())) row["ImagePic"] = System.Drawing.Image.FromFile(row["Image"].ToString());
-                        else row["ImagePic"] = System.Drawing.Image.FromFile(QCommon.m_pathIco + row["Image"].ToString());
+                        row["ImagePic"] = System.Drawing.Image.FromFile(imagePath);
                     }
                 }
             }
