@@ -80,7 +80,7 @@ namespace Quickey
             DataRow[] drs = m_dtMouseGesture.Select("MouseGestureType='Right'");
             DataRow dr1 = drs[0];
             // Setting SelectedValue raises the matching SelectedIndexChanged handler, which
-            // enables the modifier and key boxes when the stored FunType is AutoCustomizeHotkeys.
+            // enables the modifier and key boxes when the stored FunType is QUIC_KEY.
             this.cbxRight.SelectedValue = dr1["FunType"].ToString();
             // The boxes are DropDownList, so stored text that is not one of their items leaves the
             // selection unchanged.
@@ -195,9 +195,9 @@ namespace Quickey
                 // Before ValueMember is set, or with no selection, SelectedValue may be null or
                 // not an enum name; the empty catch leaves the boxes as they are in that case.
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                // Modifier and key are editable only for AutoCustomizeHotkeys; every other action
+                // Modifier and key are editable only for QUIC_KEY; every other action
                 // disables both.
-                this.cbxRight2.Enabled = (this.cbxRight1.Enabled = tf == TriggerCornerFunType.AutoCustomizeHotkeys ? true : false);
+                this.cbxRight2.Enabled = (this.cbxRight1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
             }
             catch { }
         }
@@ -206,7 +206,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxLeft2.Enabled = (this.cbxLeft1.Enabled = tf == TriggerCornerFunType.AutoCustomizeHotkeys ? true : false);
+                this.cbxLeft2.Enabled = (this.cbxLeft1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
             }
             catch { }
         }
@@ -215,7 +215,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxDown2.Enabled = (this.cbxDown1.Enabled = tf == TriggerCornerFunType.AutoCustomizeHotkeys ? true : false);
+                this.cbxDown2.Enabled = (this.cbxDown1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
             }
             catch { }
         }
@@ -224,7 +224,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxUp2.Enabled = (this.cbxUp1.Enabled = tf == TriggerCornerFunType.AutoCustomizeHotkeys ? true : false);
+                this.cbxUp2.Enabled = (this.cbxUp1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
             }
             catch { }
         }
@@ -233,7 +233,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxDownRight2.Enabled = (this.cbxDownRight1.Enabled = tf == TriggerCornerFunType.AutoCustomizeHotkeys ? true : false);
+                this.cbxDownRight2.Enabled = (this.cbxDownRight1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
             }
             catch { }
         }
@@ -242,7 +242,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxRightDown2.Enabled = (this.cbxRightDown1.Enabled = tf == TriggerCornerFunType.AutoCustomizeHotkeys ? true : false);
+                this.cbxRightDown2.Enabled = (this.cbxRightDown1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
             }
             catch { }
         }

@@ -203,7 +203,7 @@ namespace Quickey
                 TriggerCornerFunType enumType = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
                 // The two key boxes are only editable for the key-combination action. For any
                 // other action their text is still stored on save, but they stay disabled.
-                if (enumType == TriggerCornerFunType.快捷组合键按下)
+                if (enumType == TriggerCornerFunType.QUIC_KEY)
                 {
                     this.cbxLT1.Enabled = this.cbxLT2.Enabled = true;
                 }
@@ -223,7 +223,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType enumType = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                if (enumType == TriggerCornerFunType.快捷组合键按下)
+                if (enumType == TriggerCornerFunType.QUIC_KEY)
                 {
                     this.cbxRT1.Enabled = this.cbxRT2.Enabled = true;
                 }
@@ -243,7 +243,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType enumType = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                if (enumType == TriggerCornerFunType.快捷组合键按下)
+                if (enumType == TriggerCornerFunType.QUIC_KEY)
                 {
                     this.cbxLB1.Enabled = this.cbxLB2.Enabled = true;
                 }
@@ -263,7 +263,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType enumType = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                if (enumType == TriggerCornerFunType.快捷组合键按下)
+                if (enumType == TriggerCornerFunType.QUIC_KEY)
                 {
                     this.cbxRB1.Enabled = this.cbxRB2.Enabled = true;
                 }
@@ -283,7 +283,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType enumType = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                if (enumType == TriggerCornerFunType.快捷组合键按下)
+                if (enumType == TriggerCornerFunType.QUIC_KEY)
                 {
                     this.cbxMRD1.Enabled = this.cbxMRD2.Enabled = true;
                 }

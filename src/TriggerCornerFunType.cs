@@ -17,9 +17,6 @@ namespace Quickey
         [Description("任务管理器")]
         TASKMGR,
         [Description("关闭当前窗口")]
-        ClOSE_WIN,
-        // Other names of QUIC_KEY, as the two settings forms call it.
-        AutoCustomizeHotkeys = QUIC_KEY,
-        快捷组合键按下 = QUIC_KEY
+        ClOSE_WIN
     }
 }

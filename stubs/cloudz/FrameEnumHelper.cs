@@ -1,6 +1,5 @@
 // Replaces the maker's framework library (cloudz); written from the calls that the program makes.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Reflection;
@@ -11,20 +10,15 @@ namespace cloudz
     {
         /// <summary>
         /// A list of an enum's values for a combo box: "key" is the member's name and "value" its
-        /// shown text (its Description, else its name). A value that several members share is
-        /// listed once, under the first member declared with it.
+        /// shown text (its Description, else its name).
         /// </summary>
         public static DataView GetEnumView(Type enumType)
         {
             DataTable dt = new DataTable();
             dt.Columns.Add("key");
             dt.Columns.Add("value");
-            List<object> seen = new List<object>();
             foreach (FieldInfo field in enumType.GetFields(BindingFlags.Public | BindingFlags.Static))
             {
-                object value = field.GetValue(null);
-                if (seen.Contains(value)) continue;
-                seen.Add(value);
                 DescriptionAttribute description = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
                 dt.Rows.Add(field.Name, description == null ? field.Name : description.Description);
             }
