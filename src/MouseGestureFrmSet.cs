@@ -1,11 +1,8 @@
 using cloudz;
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Data;
-using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 namespace Quickey
 {
     /// <summary>
@@ -14,35 +11,7 @@ namespace Quickey
     /// </summary>
     public class MouseGestureFrmSet : CForm
     {
-        public event SaveSuccessHandle OnSaveSuccess {
-            add {
-                SaveSuccessHandle saveSuccessHandle = h;
-                SaveSuccessHandle saveSuccessHandle2;
-                do
-                {
-                    saveSuccessHandle2 = saveSuccessHandle;
-                    // The add accessor retries until no other thread has changed h between the
-                    // read and the exchange, so concurrent subscriptions are never lost.
-                    SaveSuccessHandle value2 = (SaveSuccessHandle)Delegate.Combine(saveSuccessHandle2, value);
-                    saveSuccessHandle = Interlocked.CompareExchange<SaveSuccessHandle>(ref h, value2, saveSuccessHandle2);
-                }
-                while ((object)saveSuccessHandle != (object)saveSuccessHandle2);
-            }
-            remove {
-                SaveSuccessHandle saveSuccessHandle = h;
-                SaveSuccessHandle saveSuccessHandle2;
-                do
-                {
-                    saveSuccessHandle2 = saveSuccessHandle;
-                    // Same retry as add; Delegate.Remove returns null once the last handler is
-                    // removed, which makes the null check in Save skip the call.
-                    SaveSuccessHandle value2 = (SaveSuccessHandle)Delegate.Remove(saveSuccessHandle2, value);
-                    saveSuccessHandle = Interlocked.CompareExchange<SaveSuccessHandle>(ref h, value2, saveSuccessHandle2);
-                }
-                while ((object)saveSuccessHandle != (object)saveSuccessHandle2);
-            }
-        }
-        private SaveSuccessHandle h;
+        public event SaveSuccessHandle OnSaveSuccess;
 
         public MouseGestureFrmSet()
         {
@@ -57,8 +26,8 @@ namespace Quickey
             this.cbxUp.DataSource = FrameEnumHelper.GetEnumView(typeof(TriggerCornerFunType));
             // ValueMember "key" is what gets stored as FunType, and the change handlers parse it
             // with Enum.Parse, so it must be a TriggerCornerFunType name.
-            this.cbxDown.ValueMember = (this.cbxDownRight.ValueMember = (this.cbxLeft.ValueMember = (this.cbxRight.ValueMember = (this.cbxRightDown.ValueMember = (this.cbxUp.ValueMember = "key")))));
-            this.cbxDown.DisplayMember = (this.cbxDownRight.DisplayMember = (this.cbxLeft.DisplayMember = (this.cbxRight.DisplayMember = (this.cbxRightDown.DisplayMember = (this.cbxUp.DisplayMember = "value")))));
+            this.cbxDown.ValueMember = this.cbxDownRight.ValueMember = this.cbxLeft.ValueMember = this.cbxRight.ValueMember = this.cbxRightDown.ValueMember = this.cbxUp.ValueMember = "key";
+            this.cbxDown.DisplayMember = this.cbxDownRight.DisplayMember = this.cbxLeft.DisplayMember = this.cbxRight.DisplayMember = this.cbxRightDown.DisplayMember = this.cbxUp.DisplayMember = "value";
         }
 
         private DataSet m_dsMouseGesture=new DataSet();
@@ -66,8 +35,9 @@ namespace Quickey
 
         #region 界面加载
         /// <summary>
-        /// Each gesture must have at least one row in the "MouseGesture" table, or drs[0] throws
-        /// here; this handler has no try, so a missing row surfaces as an unhandled load error.
+        /// Each gesture must have at least one row in the "MouseGesture" table, or its Select's
+        /// [0] throws here; this handler has no try, so a missing row surfaces as an unhandled
+        /// load error.
         /// </summary>
         private void MouseGestureFrm_Load(object sender, EventArgs e)
         {
@@ -77,40 +47,34 @@ namespace Quickey
             // DataSet; Save relies on this reference still pointing at that table after Clear and
             // Merge.
             m_dtMouseGesture = this.m_dsMouseGesture.Tables["MouseGesture"];
-            DataRow[] drs = m_dtMouseGesture.Select("MouseGestureType='Right'");
-            DataRow dr1 = drs[0];
+            DataRow drRight = m_dtMouseGesture.Select("MouseGestureType='Right'")[0];
             // Setting SelectedValue raises the matching SelectedIndexChanged handler, which
             // enables the modifier and key boxes when the stored FunType is QUIC_KEY.
-            this.cbxRight.SelectedValue = dr1["FunType"].ToString();
+            this.cbxRight.SelectedValue = drRight["FunType"].ToString();
             // The boxes are DropDownList, so stored text that is not one of their items leaves the
             // selection unchanged.
-            this.cbxRight1.Text = dr1["KeyName1"].ToString();
-            this.cbxRight2.Text = dr1["KeyName2"].ToString();
-            DataRow[] drs2 = m_dtMouseGesture.Select("MouseGestureType='Left'");
-            DataRow dr2 = drs2[0];
-            this.cbxLeft.SelectedValue = dr2["FunType"].ToString();
-            this.cbxLeft1.Text = dr2["KeyName1"].ToString();
-            this.cbxLeft2.Text = dr2["KeyName2"].ToString();
-            DataRow[] drs3 = m_dtMouseGesture.Select("MouseGestureType='Up'");
-            DataRow dr3 = drs3[0];
-            this.cbxUp.SelectedValue = dr3["FunType"].ToString();
-            this.cbxUp1.Text = dr3["KeyName1"].ToString();
-            this.cbxUp2.Text = dr3["KeyName2"].ToString();
-            DataRow[] drs4 = m_dtMouseGesture.Select("MouseGestureType='Down'");
-            DataRow dr4 = drs4[0];
-            this.cbxDown.SelectedValue = dr4["FunType"].ToString();
-            this.cbxDown1.Text = dr4["KeyName1"].ToString();
-            this.cbxDown2.Text = dr4["KeyName2"].ToString();
-            DataRow[] drs5 = m_dtMouseGesture.Select("MouseGestureType='DownRight'");
-            DataRow dr5 = drs5[0];
-            this.cbxDownRight.SelectedValue = dr5["FunType"].ToString();
-            this.cbxDownRight1.Text = dr5["KeyName1"].ToString();
-            this.cbxDownRight2.Text = dr5["KeyName2"].ToString();
-            DataRow[] drs6 = m_dtMouseGesture.Select("MouseGestureType='RightDown'");
-            DataRow dr6 = drs6[0];
-            this.cbxRightDown.SelectedValue = dr6["FunType"].ToString();
-            this.cbxRightDown1.Text = dr6["KeyName1"].ToString();
-            this.cbxRightDown2.Text = dr6["KeyName2"].ToString();
+            this.cbxRight1.Text = drRight["KeyName1"].ToString();
+            this.cbxRight2.Text = drRight["KeyName2"].ToString();
+            DataRow drLeft = m_dtMouseGesture.Select("MouseGestureType='Left'")[0];
+            this.cbxLeft.SelectedValue = drLeft["FunType"].ToString();
+            this.cbxLeft1.Text = drLeft["KeyName1"].ToString();
+            this.cbxLeft2.Text = drLeft["KeyName2"].ToString();
+            DataRow drUp = m_dtMouseGesture.Select("MouseGestureType='Up'")[0];
+            this.cbxUp.SelectedValue = drUp["FunType"].ToString();
+            this.cbxUp1.Text = drUp["KeyName1"].ToString();
+            this.cbxUp2.Text = drUp["KeyName2"].ToString();
+            DataRow drDown = m_dtMouseGesture.Select("MouseGestureType='Down'")[0];
+            this.cbxDown.SelectedValue = drDown["FunType"].ToString();
+            this.cbxDown1.Text = drDown["KeyName1"].ToString();
+            this.cbxDown2.Text = drDown["KeyName2"].ToString();
+            DataRow drDownRight = m_dtMouseGesture.Select("MouseGestureType='DownRight'")[0];
+            this.cbxDownRight.SelectedValue = drDownRight["FunType"].ToString();
+            this.cbxDownRight1.Text = drDownRight["KeyName1"].ToString();
+            this.cbxDownRight2.Text = drDownRight["KeyName2"].ToString();
+            DataRow drRightDown = m_dtMouseGesture.Select("MouseGestureType='RightDown'")[0];
+            this.cbxRightDown.SelectedValue = drRightDown["FunType"].ToString();
+            this.cbxRightDown1.Text = drRightDown["KeyName1"].ToString();
+            this.cbxRightDown2.Text = drRightDown["KeyName2"].ToString();
         }
         #endregion
 
@@ -132,52 +96,46 @@ namespace Quickey
                 this.m_dsMouseGesture.Clear();
                 //载入数据
                 this.m_dsMouseGesture.Merge(CommonFun.Instance.readXml(QCommon.m_pathRemind));
-                DataRow[] drs = m_dtMouseGesture.Select("MouseGestureType='Right'");
-                DataRow dr1 = drs[0];
+                DataRow drRight = m_dtMouseGesture.Select("MouseGestureType='Right'")[0];
                 // A null SelectedValue or a missing row throws here; the catch below reports it
                 // and nothing is written.
-                dr1["FunType"] = this.cbxRight.SelectedValue.ToString();
+                drRight["FunType"] = this.cbxRight.SelectedValue.ToString();
                 // Values are saved even while these boxes are disabled, so any earlier hotkey
                 // choice stays in the file.
-                dr1["KeyName1"] = this.cbxRight1.Text.ToString();
-                dr1["KeyName2"] = this.cbxRight2.Text.ToString();
-                DataRow[] drs2 = m_dtMouseGesture.Select("MouseGestureType='Left'");
-                DataRow dr2 = drs2[0];
-                dr2["FunType"] = this.cbxLeft.SelectedValue.ToString();
-                dr2["KeyName1"] = this.cbxLeft1.Text.ToString();
-                dr2["KeyName2"] = this.cbxLeft2.Text.ToString();
-                DataRow[] drs3 = m_dtMouseGesture.Select("MouseGestureType='Down'");
-                DataRow dr3 = drs3[0];
-                dr3["FunType"] = this.cbxDown.SelectedValue.ToString();
-                dr3["KeyName1"] = this.cbxDown1.Text.ToString();
-                dr3["KeyName2"] = this.cbxDown2.Text.ToString();
+                drRight["KeyName1"] = this.cbxRight1.Text;
+                drRight["KeyName2"] = this.cbxRight2.Text;
+                DataRow drLeft = m_dtMouseGesture.Select("MouseGestureType='Left'")[0];
+                drLeft["FunType"] = this.cbxLeft.SelectedValue.ToString();
+                drLeft["KeyName1"] = this.cbxLeft1.Text;
+                drLeft["KeyName2"] = this.cbxLeft2.Text;
+                DataRow drDown = m_dtMouseGesture.Select("MouseGestureType='Down'")[0];
+                drDown["FunType"] = this.cbxDown.SelectedValue.ToString();
+                drDown["KeyName1"] = this.cbxDown1.Text;
+                drDown["KeyName2"] = this.cbxDown2.Text;
 
-                DataRow[] drs4 = m_dtMouseGesture.Select("MouseGestureType='Up'");
-                DataRow dr4 = drs4[0];
-                dr4["FunType"] = this.cbxUp.SelectedValue.ToString();
-                dr4["KeyName1"] = this.cbxUp1.Text.ToString();
-                dr4["KeyName2"] = this.cbxUp2.Text.ToString();
+                DataRow drUp = m_dtMouseGesture.Select("MouseGestureType='Up'")[0];
+                drUp["FunType"] = this.cbxUp.SelectedValue.ToString();
+                drUp["KeyName1"] = this.cbxUp1.Text;
+                drUp["KeyName2"] = this.cbxUp2.Text;
 
-                DataRow[] drs5 = m_dtMouseGesture.Select("MouseGestureType='RightDown'");
-                DataRow dr5 = drs5[0];
-                dr5["FunType"] = this.cbxRightDown.SelectedValue.ToString();
-                dr5["KeyName1"] = this.cbxRightDown1.Text.ToString();
-                dr5["KeyName2"] = this.cbxRightDown2.Text.ToString();
+                DataRow drRightDown = m_dtMouseGesture.Select("MouseGestureType='RightDown'")[0];
+                drRightDown["FunType"] = this.cbxRightDown.SelectedValue.ToString();
+                drRightDown["KeyName1"] = this.cbxRightDown1.Text;
+                drRightDown["KeyName2"] = this.cbxRightDown2.Text;
 
-                DataRow[] drs6 = m_dtMouseGesture.Select("MouseGestureType='DownRight'");
-                DataRow dr6 = drs6[0];
-                dr6["FunType"] = this.cbxDownRight.SelectedValue.ToString();
-                dr6["KeyName1"] = this.cbxDownRight1.Text.ToString();
-                dr6["KeyName2"] = this.cbxDownRight2.Text.ToString();
+                DataRow drDownRight = m_dtMouseGesture.Select("MouseGestureType='DownRight'")[0];
+                drDownRight["FunType"] = this.cbxDownRight.SelectedValue.ToString();
+                drDownRight["KeyName1"] = this.cbxDownRight1.Text;
+                drDownRight["KeyName2"] = this.cbxDownRight2.Text;
 
-                // The main window is notified only after this write returns; if it throws, h is
-                // not called.
+                // The main window is notified only after this write returns; a write that throws
+                // notifies nobody.
                 CommonFun.Instance.writeXMLDs(m_dsMouseGesture, QCommon.m_pathRemind);
                 CommonFun.Instance.setTimerTip(this, "保存成功!");
                 //调回主窗体子菜单
-                if (null != h)
+                if (OnSaveSuccess != null)
                 {
-                    h();
+                    OnSaveSuccess();
                 }
             }
             catch (Exception ex)
@@ -197,7 +155,7 @@ namespace Quickey
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
                 // Modifier and key are editable only for QUIC_KEY; every other action
                 // disables both.
-                this.cbxRight2.Enabled = (this.cbxRight1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
+                this.cbxRight2.Enabled = this.cbxRight1.Enabled = tf == TriggerCornerFunType.QUIC_KEY;
             }
             catch { }
         }
@@ -206,7 +164,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxLeft2.Enabled = (this.cbxLeft1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
+                this.cbxLeft2.Enabled = this.cbxLeft1.Enabled = tf == TriggerCornerFunType.QUIC_KEY;
             }
             catch { }
         }
@@ -215,7 +173,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxDown2.Enabled = (this.cbxDown1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
+                this.cbxDown2.Enabled = this.cbxDown1.Enabled = tf == TriggerCornerFunType.QUIC_KEY;
             }
             catch { }
         }
@@ -224,7 +182,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxUp2.Enabled = (this.cbxUp1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
+                this.cbxUp2.Enabled = this.cbxUp1.Enabled = tf == TriggerCornerFunType.QUIC_KEY;
             }
             catch { }
         }
@@ -233,7 +191,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxDownRight2.Enabled = (this.cbxDownRight1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
+                this.cbxDownRight2.Enabled = this.cbxDownRight1.Enabled = tf == TriggerCornerFunType.QUIC_KEY;
             }
             catch { }
         }
@@ -242,7 +200,7 @@ namespace Quickey
             try
             {
                 TriggerCornerFunType tf = (TriggerCornerFunType)Enum.Parse(typeof(TriggerCornerFunType), ((ComboBox)sender).SelectedValue.ToString());
-                this.cbxRightDown2.Enabled = (this.cbxRightDown1.Enabled = tf == TriggerCornerFunType.QUIC_KEY ? true : false);
+                this.cbxRightDown2.Enabled = this.cbxRightDown1.Enabled = tf == TriggerCornerFunType.QUIC_KEY;
             }
             catch { }
         }
@@ -859,7 +817,7 @@ namespace Quickey
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackgroundImage = ((System.Drawing.Image)(Quickey.Properties.Resources.Flower_Pattern_Background_WA01_003La));
+            this.BackgroundImage = Quickey.Properties.Resources.Flower_Pattern_Background_WA01_003La;
             this.ClientSize = new System.Drawing.Size(434, 327);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.tsMain);
