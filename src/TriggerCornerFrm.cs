@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using cloudz;
 using System.Data;
@@ -63,8 +61,7 @@ namespace Quickey
              // reusing this table instead of replacing it.
              m_dtTriggerCorner =m_dsTriggerCorner.Tables["TriggerCorner"];
 
-             DataRow[] drerLT = m_dtTriggerCorner.Select("TriggerCornerType='LT'");
-             DataRow drLT = drerLT[0];
+             DataRow drLT = m_dtTriggerCorner.Select("TriggerCornerType='LT'")[0];
              // The stored FunType must match a key in the enum view. Otherwise the selection is
              // not set, and the designer default stays shown.
              this.cbxLTSel.SelectedValue = drLT["FunType"].ToString();
@@ -74,23 +71,20 @@ namespace Quickey
              // Convert.ToBoolean throws on any other text.
              this.chkLTIsNeedControlKey.Checked = Convert.ToBoolean(drLT["IsCtrl"].ToString());
 
-             DataRow[] drerLB = m_dtTriggerCorner.Select("TriggerCornerType='LB'");
-             DataRow drLB= drerLB[0];
+             DataRow drLB = m_dtTriggerCorner.Select("TriggerCornerType='LB'")[0];
              this.cbxLBSel.SelectedValue = drLB["FunType"].ToString();
              this.cbxLB1.Text = drLB["KeyName1"].ToString();
              this.cbxLB2.Text = drLB["KeyName2"].ToString();
              this.chkLBIsNeedControlKey.Checked = Convert.ToBoolean(drLB["IsCtrl"].ToString());
 
 
-             DataRow[] drerRT = m_dtTriggerCorner.Select("TriggerCornerType='RT'");
-             DataRow drRT = drerRT[0];
+             DataRow drRT = m_dtTriggerCorner.Select("TriggerCornerType='RT'")[0];
              this.cbxRTSel.SelectedValue = drRT["FunType"].ToString();
              this.cbxRT1.Text = drRT["KeyName1"].ToString();
              this.cbxRT2.Text = drRT["KeyName2"].ToString();
              this.chkRTIsNeedControlKey.Checked = Convert.ToBoolean(drRT["IsCtrl"].ToString());
 
-             DataRow[] drerRB = m_dtTriggerCorner.Select("TriggerCornerType='RB'");
-             DataRow drRB = drerRB[0];
+             DataRow drRB = m_dtTriggerCorner.Select("TriggerCornerType='RB'")[0];
              this.cbxRBSel.SelectedValue = drRB["FunType"].ToString();
              this.cbxRB1.Text = drRB["KeyName1"].ToString();
              this.cbxRB2.Text = drRB["KeyName2"].ToString();
@@ -99,8 +93,7 @@ namespace Quickey
 
              // The right double-click row has no Ctrl checkbox, so its IsCtrl value is not read
              // here.
-             DataRow[] drerMRD = m_dtTriggerCorner.Select("TriggerCornerType='MRD'");
-             DataRow drMRD = drerMRD[0];
+             DataRow drMRD = m_dtTriggerCorner.Select("TriggerCornerType='MRD'")[0];
              this.cbxMRDSel.SelectedValue = drMRD["FunType"].ToString();
              this.cbxMRD1.Text = drMRD["KeyName1"].ToString();
              this.cbxMRD2.Text = drMRD["KeyName2"].ToString();
@@ -123,44 +116,39 @@ namespace Quickey
                 // Each area is looked up by its TriggerCornerType key. If a key is missing, Select
                 // returns an empty array, [0] throws, and the catch below shows the message
                 // without writing the file.
-                DataRow[] drerLT = m_dtTriggerCorner.Select("TriggerCornerType='LT'");
-                DataRow drLT = drerLT[0];
+                DataRow drLT = m_dtTriggerCorner.Select("TriggerCornerType='LT'")[0];
                 drLT["FunType"] = this.cbxLTSel.SelectedValue.ToString();
-                drLT["KeyName1"] = this.cbxLT1.Text.ToString();
-                drLT["KeyName2"] = this.cbxLT2.Text.ToString();
+                drLT["KeyName1"] = this.cbxLT1.Text;
+                drLT["KeyName2"] = this.cbxLT2.Text;
                 drLT["IsCtrl"] = this.chkLTIsNeedControlKey.Checked.ToString();
 
-                DataRow[] drerLB = m_dtTriggerCorner.Select("TriggerCornerType='LB'");
-                DataRow drLB = drerLB[0];
+                DataRow drLB = m_dtTriggerCorner.Select("TriggerCornerType='LB'")[0];
                 drLB["FunType"] = this.cbxLBSel.SelectedValue.ToString();
-                drLB["KeyName1"] = this.cbxLB1.Text.ToString();
-                drLB["KeyName2"] = this.cbxLB2.Text.ToString();
+                drLB["KeyName1"] = this.cbxLB1.Text;
+                drLB["KeyName2"] = this.cbxLB2.Text;
                 drLB["IsCtrl"] = this.chkLBIsNeedControlKey.Checked.ToString();
 
 
-                DataRow[] drerRT = m_dtTriggerCorner.Select("TriggerCornerType='RT'");
-                DataRow drRT = drerRT[0];
+                DataRow drRT = m_dtTriggerCorner.Select("TriggerCornerType='RT'")[0];
                 drRT["FunType"] = this.cbxRTSel.SelectedValue.ToString();
-                drRT["KeyName1"] = this.cbxRT1.Text.ToString();
-                drRT["KeyName2"] = this.cbxRT2.Text.ToString();
+                drRT["KeyName1"] = this.cbxRT1.Text;
+                drRT["KeyName2"] = this.cbxRT2.Text;
                 drRT["IsCtrl"] = this.chkRTIsNeedControlKey.Checked.ToString();
 
-                DataRow[] drerRB = m_dtTriggerCorner.Select("TriggerCornerType='RB'");
-                DataRow drRB = drerRB[0];
+                DataRow drRB = m_dtTriggerCorner.Select("TriggerCornerType='RB'")[0];
                 drRB["FunType"] = this.cbxRBSel.SelectedValue.ToString();
-                drRB["KeyName1"] = this.cbxRB1.Text.ToString();
-                drRB["KeyName2"] = this.cbxRB2.Text.ToString();
+                drRB["KeyName1"] = this.cbxRB1.Text;
+                drRB["KeyName2"] = this.cbxRB2.Text;
                 drRB["IsCtrl"] = this.chkRBIsNeedControlKey.Checked.ToString();
 
 
                 // The right double-click row only gets FunType and the two key names. Its IsCtrl
                 // column is never written here, so whatever value the file already holds is saved
                 // back unchanged.
-                DataRow[] drerMRD = m_dtTriggerCorner.Select("TriggerCornerType='MRD'");
-                DataRow drMRD = drerMRD[0];
+                DataRow drMRD = m_dtTriggerCorner.Select("TriggerCornerType='MRD'")[0];
                 drMRD["FunType"] = this.cbxMRDSel.SelectedValue.ToString();
-                drMRD["KeyName1"] = this.cbxMRD1.Text.ToString();
-                drMRD["KeyName2"] = this.cbxMRD2.Text.ToString();
+                drMRD["KeyName1"] = this.cbxMRD1.Text;
+                drMRD["KeyName2"] = this.cbxMRD2.Text;
 
                 // The whole DataSet is written back, so any other tables read from the same file
                 // are preserved along with this one.
