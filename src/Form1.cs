@@ -39,14 +39,14 @@ namespace Quickey
         int m_twoClickInterval = 300;
         System.Threading.Timer m_timer=null;
         ShortcutKeyChoiceFrm m_NewFrm;
-        IntPtr m_intPtr = IntPtr.Zero;
+        IntPtr m_gestureWindow = IntPtr.Zero;
         bool m_istrigger = false;
         bool m_IsRegister = true;//是否暂停快捷键功能
         bool m_isNeedNewFrmDispose = true;
-        bool m_isWeaherOpen = false;
+        bool m_isWeatherOpen = false;
         System.Threading.Timer m_timer2 = null;
         int checkTimes = 0;
-        Point m_ptOrign = new Point(0, 0);
+        Point m_ptOrigin = new Point(0, 0);
         static readonly object syncRoot = new object();
 
         #endregion
@@ -277,15 +277,15 @@ namespace Quickey
         }
         private void showWeatherDetail2()
         {
-            // m_isWeaherOpen stops a second detail window from opening while one is showing. It is
-            // tested and set under the lock, and cleared when the dialog closes or fails.
+            // m_isWeatherOpen stops a second detail window from opening while one is showing. It
+            // is tested and set under the lock, and cleared when the dialog closes or fails.
             lock (syncRoot)
             {
-                if (m_isWeaherOpen)
+                if (m_isWeatherOpen)
                 {
                     return;
                 }
-                m_isWeaherOpen = true;
+                m_isWeatherOpen = true;
             }
             string cityCode = m_dsRemind.Tables["CommonInfo"].Rows[0]["WeatherCity"].ToString();
             FrmWeather frm = new FrmWeather(cityCode,m_dtWeather);
@@ -294,12 +294,12 @@ namespace Quickey
                 frm.OnSaveSuccess += new FrmWeather.SaveSuccessHandle(frm_OnSaveSuccess);
                 frm.OnShowWeatherSimple += new FrmWeather.showWeatherSimpleHandle(showWeatherSimple);
                 frm.ShowDialog();
-                m_isWeaherOpen = false;
+                m_isWeatherOpen = false;
                 frm.Dispose();
             }
             catch
             {
-                m_isWeaherOpen = false;
+                m_isWeatherOpen = false;
                 CommonFun.Instance.showMessage("网络无法访问或者天气服务出现问题", 3);
                 frm.Close();
                 frm.Dispose();
@@ -324,7 +324,7 @@ namespace Quickey
             {
                 // Switching to the simple view clears the detail flag, so the detail view can be
                 // opened again from here.
-                m_isWeaherOpen = false;
+                m_isWeatherOpen = false;
                 string cityCode = m_dsRemind.Tables["CommonInfo"].Rows[0]["WeatherCity"].ToString();
                 m_NewFrm = new ShortcutKeyChoiceFrm(cityCode, m_dtWeather);
                 m_NewFrm.OnShowWeatherDetail += new ShortcutKeyChoiceFrm.showWeatherDetailHandle(showWeatherDetail);
@@ -1068,11 +1068,11 @@ namespace Quickey
             }
             else if (funType == TriggerCornerFunType.ClOSE_WIN)
             {                
-                // Closing runs on a worker thread so the UI thread is not blocked. m_intPtr is the
-                // window captured when the gesture began.
+                // Closing runs on a worker thread so the UI thread is not blocked. m_gestureWindow is
+                // the window captured when the gesture began.
                 ThreadStart ts = delegate
                 {                    
-                    CommonFun.Instance.closeWin(m_intPtr);                    
+                    CommonFun.Instance.closeWin(m_gestureWindow);                    
                 };
                 Thread th = new Thread(ts);
                 th.Start();
@@ -1088,10 +1088,10 @@ namespace Quickey
             // When paused, corner hovering is ignored, but a double-click still checks corners.
             if (!m_IsRegister && !isDoubleClick) return false;
             Rectangle rect = Screen.PrimaryScreen.Bounds;
-            int wid = rect.Width;
+            int width = rect.Width;
             int height = rect.Height;
             //Corner数值越大最大边缘区域就越大．　测试发现自动换行的时候，　会返回到左上角的区域．
-            int Corner = 10;
+            int corner = 10;
             int range = 5;
 
             int x = Cursor.Position.X;
@@ -1100,13 +1100,13 @@ namespace Quickey
             // so resting in a corner triggers once.
             if (m_istrigger)
             {
-                if (MouseHelper.Instance.getPosition(x, y, range, Corner, wid, height) == "OTHER")
+                if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "OTHER")
                 {
                     m_istrigger = false;
                 }
                 return false;
             }
-            if (MouseHelper.Instance.getPosition(x, y, range, Corner, wid, height) == "LT")
+            if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "LT")
             {
                 DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='LT'");
                 DataRow row = rows[0];
@@ -1119,7 +1119,7 @@ namespace Quickey
                 ExeCommand(row);
                 return true;
             }
-            if (MouseHelper.Instance.getPosition(x, y, range, Corner, wid, height) == "RT")
+            if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "RT")
             {
                 DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='RT'");
                 DataRow row = rows[0];
@@ -1130,7 +1130,7 @@ namespace Quickey
                 ExeCommand(row);
                 return true;
             }
-            if (MouseHelper.Instance.getPosition(x, y, range, Corner, wid, height) == "LB")
+            if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "LB")
             {
                 DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='LB'");
                 DataRow row = rows[0];
@@ -1141,7 +1141,7 @@ namespace Quickey
                 ExeCommand(row);
                 return true;
             }
-            if (MouseHelper.Instance.getPosition(x, y, range, Corner, wid, height) == "RB")
+            if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "RB")
             {
                 DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='RB'");
                 DataRow row = rows[0];
@@ -1299,15 +1299,15 @@ namespace Quickey
             if (!m_IsRegister) return;
             if ((Control.MouseButtons & MouseButtons.Right) == MouseButtons.Right)
             {
-                if (m_ptOrign == new Point(0, 0)) m_ptOrign = new Point(Control.MousePosition.X, Control.MousePosition.Y);
+                if (m_ptOrigin == new Point(0, 0)) m_ptOrigin = new Point(Control.MousePosition.X, Control.MousePosition.Y);
                 checkTimes++;
-                if (checkTimes == 3 && m_ptOrign == new Point(Control.MousePosition.X, Control.MousePosition.Y))
+                if (checkTimes == 3 && m_ptOrigin == new Point(Control.MousePosition.X, Control.MousePosition.Y))
                 {
                     int se = 90;
                     // One-shot timer, as with m_timer. setCursorPos2 disposes it 90 ms later.
                     m_timer2 = new System.Threading.Timer(setCursorPos2, null, se, 86400000);
-                    m_intPtr = GetForegroundWindow();
-                    MouseGestureForm frm = new MouseGestureForm(m_intPtr);
+                    m_gestureWindow = GetForegroundWindow();
+                    MouseGestureForm frm = new MouseGestureForm(m_gestureWindow);
                     frm.OnShortKeyHandle += new MouseGestureForm.shortKeyHandle(shortcutKey);                   
                     DialogResult drr= frm.ShowDialog();
                     frm.Dispose();
@@ -1318,7 +1318,7 @@ namespace Quickey
             else
             {
                 checkTimes = 0;
-                m_ptOrign = new Point(0, 0);
+                m_ptOrigin = new Point(0, 0);
             }
         }
 

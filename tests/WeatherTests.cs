@@ -73,7 +73,7 @@ namespace Quickey.Tests
                     Harness.Call(form, "dgvShortcutKey_DoubleClick", null, EventArgs.Empty);
                     close(Harness.WaitForWeather());
                     // A second detailed view opens once the first one's ShowDialog has returned.
-                    Harness.PumpUntil(() => !(bool)Harness.Get(form, "m_isWeaherOpen"));
+                    Harness.PumpUntil(() => !(bool)Harness.Get(form, "m_isWeatherOpen"));
                     Harness.Call(form, "执行动作ToolStripMenuItem_Click", null, EventArgs.Empty);
                     close(Harness.WaitForWeather());
                 });
