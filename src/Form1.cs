@@ -9,7 +9,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Threading;
 using cloudz;
-using Quickey;
 using cloudz.business;
 using System.Runtime.InteropServices;
 
@@ -69,9 +68,7 @@ namespace Quickey
                 // the text "visible". Any other payload only brings the window to the front.
                 case 0x4A://WM_COPYDATA
                     SetForegroundWindow(this.Handle);
-                    CommonFun.COPYDATASTRUCT cds = new CommonFun.COPYDATASTRUCT();
-                    Type mytype = cds.GetType();
-                    cds = (CommonFun.COPYDATASTRUCT)SystemMessage.GetLParam(mytype);
+                    CommonFun.COPYDATASTRUCT cds = (CommonFun.COPYDATASTRUCT)SystemMessage.GetLParam(typeof(CommonFun.COPYDATASTRUCT));
                     if (cds.lpData == "visible")
                     {
                         showThis();
@@ -81,21 +78,17 @@ namespace Quickey
                     // Pausing unregisters hotkey 998 and every row's KeyId but leaves 999
                     // registered, so the same key can resume. m_IsRegister also gates the mouse
                     // timers and the corner triggers.
-                    if (SystemMessage.WParam.ToString() == Convert.ToString(999)&&m_IsRegister)
+                    if (SystemMessage.WParam.ToString() == RegisterKey.PauseKeyId.ToString()&&m_IsRegister)
                     {
                         HotKey.UnregisterHotKey(Handle, 998);
-                        IEnumerator enumerator = m_dtShortcutKey.Rows.GetEnumerator();
+                        foreach (DataRow row in m_dtShortcutKey.Rows)
                         {
-                            while (enumerator.MoveNext())
-                            {
-                                DataRow row = (DataRow)enumerator.Current;
-                                HotKey.UnregisterHotKey(Handle, Convert.ToInt32(row["KeyId"]));
-                            }
+                            HotKey.UnregisterHotKey(Handle, Convert.ToInt32(row["KeyId"]));
                         }
                         m_IsRegister = false;
                         CommonFun.Instance.showMessage("现在您已暂停了快捷手势功能!", 2);
                     }
-                    else if (SystemMessage.WParam.ToString() == Convert.ToString(999)&&!m_IsRegister)
+                    else if (SystemMessage.WParam.ToString() == RegisterKey.PauseKeyId.ToString()&&!m_IsRegister)
                     {
                         // Resuming registers every row again from the table. The pause only
                         // removed the Windows registrations and never changed the data.
@@ -163,8 +156,7 @@ namespace Quickey
                             }
                             // The window that had focus is remembered so it can be reactivated if
                             // the chooser is dismissed with DialogResult.No.
-                            IntPtr windowPtr;
-                            windowPtr = GetForegroundWindow();
+                            IntPtr windowPtr = GetForegroundWindow();
                             SetForegroundWindow(this.Handle);//激活内存中的窗口
                           
                             Hashtable hashTable = new Hashtable();
@@ -211,7 +203,7 @@ namespace Quickey
                             }
                             // showStock clears this flag while its own dialog is open, so the form
                             // it replaced is not disposed here a second time.
-                            if (m_isNeedNewFrmDispose==true) m_NewFrm.Dispose(); 
+                            if (m_isNeedNewFrmDispose) m_NewFrm.Dispose(); 
                         }
                     }
                     break;
@@ -381,13 +373,9 @@ namespace Quickey
             m_dsRemind.Merge(CommonFun.Instance.readXml(QCommon.m_pathRemind));
             m_dtShortcutKey = m_dsRemind.Tables["ShortcutKey"];
             bsShortcutKey.DataSource = m_dtShortcutKey;
-            IEnumerator enumerator = m_dtShortcutKey.Rows.GetEnumerator();
+            foreach (DataRow row in m_dtShortcutKey.Rows)
             {
-                while (enumerator.MoveNext())
-                {
-                    DataRow row = (DataRow)enumerator.Current;
-                    HotKey.UnregisterHotKey(Handle, Convert.ToInt32(row["KeyId"]));
-                }
+                HotKey.UnregisterHotKey(Handle, Convert.ToInt32(row["KeyId"]));
             }
             RegisterKey register = new RegisterKey(this);
             register.registerAllHotkey(m_dsRemind.Tables["ShortcutKey"], "KeyName1", "KeyName2");
@@ -680,8 +668,7 @@ namespace Quickey
                     ds.Merge(CommonFun.Instance.readXml(CommonFun.PathDB));
                     // Reads from disk rather than m_dsRemind, so trigger settings saved by
                     // TriggerCornerFrm apply without a reload. Assumes one MRD row exists.
-                    DataRow[] rows = ds.Tables["TriggerCorner"].Select("TriggerCornerType='MRD'");
-                    DataRow row = rows[0];
+                    DataRow row = ds.Tables["TriggerCorner"].Select("TriggerCornerType='MRD'")[0];
                     if (Convert.ToBoolean(row["IsCtrl"].ToString()) && (Control.ModifierKeys & Keys.Control) != Keys.Control)
                     {
                         return;
@@ -983,8 +970,7 @@ namespace Quickey
             try
             {
                 DataRowView drv = bsShortcutKey.Current as DataRowView;
-                string path = "";
-                path = drv["Do"].ToString();
+                string path = drv["Do"].ToString();
                 // "/select," opens Explorer with the item highlighted in its folder.
                 System.Diagnostics.Process.Start("explorer.exe", "/select," + path);
             }
@@ -1108,8 +1094,7 @@ namespace Quickey
             }
             if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "LT")
             {
-                DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='LT'");
-                DataRow row = rows[0];
+                DataRow row = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='LT'")[0];
                 // A row that requires Ctrl fires on hover only while Ctrl is held. A double-click
                 // skips this check.
                 if (Convert.ToBoolean(row["IsCtrl"].ToString()) && (Control.ModifierKeys & Keys.Control) != Keys.Control && !isDoubleClick)
@@ -1121,8 +1106,7 @@ namespace Quickey
             }
             if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "RT")
             {
-                DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='RT'");
-                DataRow row = rows[0];
+                DataRow row = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='RT'")[0];
                 if (Convert.ToBoolean(row["IsCtrl"].ToString()) && (Control.ModifierKeys & Keys.Control) != Keys.Control && !isDoubleClick)
                 {
                     return false;
@@ -1132,8 +1116,7 @@ namespace Quickey
             }
             if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "LB")
             {
-                DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='LB'");
-                DataRow row = rows[0];
+                DataRow row = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='LB'")[0];
                 if (Convert.ToBoolean(row["IsCtrl"].ToString()) && (Control.ModifierKeys & Keys.Control) != Keys.Control && !isDoubleClick)
                 {
                     return false;
@@ -1143,8 +1126,7 @@ namespace Quickey
             }
             if (MouseHelper.Instance.getPosition(x, y, range, corner, width, height) == "RB")
             {
-                DataRow[] rows = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='RB'");
-                DataRow row = rows[0];
+                DataRow row = m_dsRemind.Tables["TriggerCorner"].Select("TriggerCornerType='RB'")[0];
                 if (Convert.ToBoolean(row["IsCtrl"].ToString()) && (Control.ModifierKeys & Keys.Control) != Keys.Control && !isDoubleClick)
                 {
                     return false;
@@ -1234,8 +1216,7 @@ namespace Quickey
                         m_NewFrm.Dispose();
                         return;
                     }
-                    IntPtr windowPtr;
-                    windowPtr = GetForegroundWindow();
+                    IntPtr windowPtr = GetForegroundWindow();
                     SetForegroundWindow(this.Handle);//激活内存中的窗口
 
                     Hashtable hashTable = new Hashtable();
@@ -1275,7 +1256,7 @@ namespace Quickey
                         }
                     }
 
-                    if (m_isNeedNewFrmDispose == true) m_NewFrm.Dispose(); 
+                    if (m_isNeedNewFrmDispose) m_NewFrm.Dispose(); 
                 }
             }
             catch { }
@@ -1303,9 +1284,8 @@ namespace Quickey
                 checkTimes++;
                 if (checkTimes == 3 && m_ptOrigin == new Point(Control.MousePosition.X, Control.MousePosition.Y))
                 {
-                    int se = 90;
                     // One-shot timer, as with m_timer. setCursorPos2 disposes it 90 ms later.
-                    m_timer2 = new System.Threading.Timer(setCursorPos2, null, se, 86400000);
+                    m_timer2 = new System.Threading.Timer(setCursorPos2, null, 90, 86400000);
                     m_gestureWindow = GetForegroundWindow();
                     MouseGestureForm frm = new MouseGestureForm(m_gestureWindow);
                     frm.OnShortKeyHandle += new MouseGestureForm.shortKeyHandle(shortcutKey);                   
@@ -1378,8 +1358,7 @@ namespace Quickey
         {
             // Polls every 10 s, but only acts when checkStockTime allows. A popup appears only
             // when the service returns rows.
-            bool isTime = CommonFun.Instance.checkStockTime();
-            if (isTime == false) return;
+            if (!CommonFun.Instance.checkStockTime()) return;
             DataSet ds = new DataSet();
             ds.Merge(CommonFun.Instance.readXml(CommonFun.m_pathMyStock));
             DataSet ds2 = new DataSet();
